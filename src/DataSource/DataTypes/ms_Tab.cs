@@ -1,0 +1,18 @@
+using System.Runtime.Serialization;
+
+namespace LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes
+{
+    /// <summary>
+    /// A generic table header; TypeNo is nullable, so a missing type is kept apart from type 0.
+    /// </summary>
+    [DataContract(Name = "ms_Tab", Namespace = "LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes")]
+    public class ms_Tab:mu_Base
+    {
+        [DataMember(EmitDefaultValue = false)]
+        public string Description { get; set; }
+
+        [DataMember(EmitDefaultValue = false)]
+        public int? TypeNo { get; set; }
+
+    }
+}

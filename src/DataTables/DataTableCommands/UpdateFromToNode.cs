@@ -1,0 +1,3 @@
+namespace LANNOLOR.Amelia.DataModule.Services.DataTables.DataTableCommands
+{
+}

@@ -1,0 +1,10 @@
+namespace LANNOLOR.Amelia.DataModule.DataModule.Constants
+{
+    /// <summary>
+    /// Empty; it only re-exposes the inherited site names.
+    /// </summary>
+    public class UIExtensionSiteNames : DataModule.Interface.Constants.UIExtensionSiteNames
+    {
+
+    }
+}

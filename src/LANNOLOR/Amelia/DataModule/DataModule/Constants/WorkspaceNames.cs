@@ -1,0 +1,10 @@
+namespace LANNOLOR.Amelia.DataModule.DataModule.Constants
+{
+    /// <summary>
+    /// Empty; it only re-exposes the inherited workspace names.
+    /// </summary>
+    public class WorkspaceNames : DataModule.Interface.Constants.WorkspaceNames
+    {
+
+    }
+}
