@@ -85,8 +85,8 @@ public bool Insert(msm_OnGrade mymsm_OnGrade, ref IDbCommand command)
     	if (command == null) { command = this.CreateCommand(mymsm_OnGrade); }
 
         // Set parameters
-        command.Parameters["@MUID"].Value = mymsm_OnGrade.MUID;
-        command.Parameters["@AltID"].Value = mymsm_OnGrade.AltID;
+        ((IDataParameter) command.Parameters["@MUID"]).Value = mymsm_OnGrade.MUID;
+        ((IDataParameter) command.Parameters["@AltID"]).Value = mymsm_OnGrade.AltID;
         command.ExecuteNonQuery();
     }
     else
@@ -190,12 +190,12 @@ public bool Insert(msm_OnGradeD mymsm_OnGradeD, ref IDbCommand command)
     	if (command == null) { command = this.CreateCommand(mymsm_OnGradeD); }
 
         // Set parameters
-        command.Parameters["@MUID"].Value = mymsm_OnGradeD.MUID;
-        command.Parameters["@AltID"].Value = mymsm_OnGradeD.AltID;
-        command.Parameters["@CaptureID"].Value = mymsm_OnGradeD.CaptureID;
-        command.Parameters["@Sqn"].Value = mymsm_OnGradeD.Sqn;
-        command.Parameters["@Slope"].Value = mymsm_OnGradeD.Slope;
-        command.Parameters["@QQRelationID"].Value = mymsm_OnGradeD.QQRelationID;
+        ((IDataParameter) command.Parameters["@MUID"]).Value = mymsm_OnGradeD.MUID;
+        ((IDataParameter) command.Parameters["@AltID"]).Value = mymsm_OnGradeD.AltID;
+        ((IDataParameter) command.Parameters["@CaptureID"]).Value = mymsm_OnGradeD.CaptureID;
+        ((IDataParameter) command.Parameters["@Sqn"]).Value = mymsm_OnGradeD.Sqn;
+        ((IDataParameter) command.Parameters["@Slope"]).Value = mymsm_OnGradeD.Slope;
+        ((IDataParameter) command.Parameters["@QQRelationID"]).Value = mymsm_OnGradeD.QQRelationID;
         command.ExecuteNonQuery();
     }
     else
@@ -381,29 +381,29 @@ public bool Insert(msm_CurbInlet mymsm_CurbInlet, ref IDbCommand command)
     	if (command == null) { command = this.CreateCommand(mymsm_CurbInlet); }
 
         // Set parameters
-        command.Parameters["@MUID"].Value = mymsm_CurbInlet.MUID;
-        command.Parameters["@AltID"].Value = mymsm_CurbInlet.AltID;
-        command.Parameters["@_FromNodeID"].Value = mymsm_CurbInlet._FromNodeID;
-        command.Parameters["@_ToNodeID"].Value = mymsm_CurbInlet._ToNodeID;
-        command.Parameters["@TypeNo"].Value = mymsm_CurbInlet.TypeNo;
-        command.Parameters["@Freeboard"].Value = mymsm_CurbInlet.Freeboard;
-        command.Parameters["@InvertLevel"].Value = mymsm_CurbInlet.InvertLevel;
-        command.Parameters["@InvertLevel_c"].Value = mymsm_CurbInlet.InvertLevel_c;
-        command.Parameters["@CaptureID"].Value = mymsm_CurbInlet.CaptureID;
-        command.Parameters["@DQrelationID"].Value = mymsm_CurbInlet.DQrelationID;
-        command.Parameters["@NoOfCurbInlets"].Value = mymsm_CurbInlet.NoOfCurbInlets;
-        command.Parameters["@SlopeNo"].Value = mymsm_CurbInlet.SlopeNo;
-        command.Parameters["@Slope"].Value = mymsm_CurbInlet.Slope;
-        command.Parameters["@BlockageNo"].Value = mymsm_CurbInlet.BlockageNo;
-        command.Parameters["@Blockage"].Value = mymsm_CurbInlet.Blockage;
-        command.Parameters["@OriWidth"].Value = mymsm_CurbInlet.OriWidth;
-        command.Parameters["@OriHeight"].Value = mymsm_CurbInlet.OriHeight;
-        command.Parameters["@NetTypeNo"].Value = mymsm_CurbInlet.NetTypeNo;
-        command.Parameters["@Element_S"].Value = mymsm_CurbInlet.Element_S;
-        command.Parameters["@AssetName"].Value = mymsm_CurbInlet.AssetName;
-        command.Parameters["@DataSource"].Value = mymsm_CurbInlet.DataSource;
-        command.Parameters["@Description"].Value = mymsm_CurbInlet.Description;
-        command.Parameters["@wkb"].Value = mymsm_CurbInlet.GeometryWKB;
+        ((IDataParameter) command.Parameters["@MUID"]).Value = mymsm_CurbInlet.MUID;
+        ((IDataParameter) command.Parameters["@AltID"]).Value = mymsm_CurbInlet.AltID;
+        ((IDataParameter) command.Parameters["@_FromNodeID"]).Value = mymsm_CurbInlet._FromNodeID;
+        ((IDataParameter) command.Parameters["@_ToNodeID"]).Value = mymsm_CurbInlet._ToNodeID;
+        ((IDataParameter) command.Parameters["@TypeNo"]).Value = mymsm_CurbInlet.TypeNo;
+        ((IDataParameter) command.Parameters["@Freeboard"]).Value = mymsm_CurbInlet.Freeboard;
+        ((IDataParameter) command.Parameters["@InvertLevel"]).Value = mymsm_CurbInlet.InvertLevel;
+        ((IDataParameter) command.Parameters["@InvertLevel_c"]).Value = mymsm_CurbInlet.InvertLevel_c;
+        ((IDataParameter) command.Parameters["@CaptureID"]).Value = mymsm_CurbInlet.CaptureID;
+        ((IDataParameter) command.Parameters["@DQrelationID"]).Value = mymsm_CurbInlet.DQrelationID;
+        ((IDataParameter) command.Parameters["@NoOfCurbInlets"]).Value = mymsm_CurbInlet.NoOfCurbInlets;
+        ((IDataParameter) command.Parameters["@SlopeNo"]).Value = mymsm_CurbInlet.SlopeNo;
+        ((IDataParameter) command.Parameters["@Slope"]).Value = mymsm_CurbInlet.Slope;
+        ((IDataParameter) command.Parameters["@BlockageNo"]).Value = mymsm_CurbInlet.BlockageNo;
+        ((IDataParameter) command.Parameters["@Blockage"]).Value = mymsm_CurbInlet.Blockage;
+        ((IDataParameter) command.Parameters["@OriWidth"]).Value = mymsm_CurbInlet.OriWidth;
+        ((IDataParameter) command.Parameters["@OriHeight"]).Value = mymsm_CurbInlet.OriHeight;
+        ((IDataParameter) command.Parameters["@NetTypeNo"]).Value = mymsm_CurbInlet.NetTypeNo;
+        ((IDataParameter) command.Parameters["@Element_S"]).Value = mymsm_CurbInlet.Element_S;
+        ((IDataParameter) command.Parameters["@AssetName"]).Value = mymsm_CurbInlet.AssetName;
+        ((IDataParameter) command.Parameters["@DataSource"]).Value = mymsm_CurbInlet.DataSource;
+        ((IDataParameter) command.Parameters["@Description"]).Value = mymsm_CurbInlet.Description;
+        ((IDataParameter) command.Parameters["@wkb"]).Value = mymsm_CurbInlet.GeometryWKB;
         command.ExecuteNonQuery();
     }
     else

@@ -34,7 +34,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
         private const string _overviewGeometryTableName = "overviewGeometry";
         private const string _mapExtentQuadTreeTableName = "mapExtentQuadTreeTable";
         private readonly ScenarioManager _scenarioManager;
-        private MUModelOption _activeModel = null;
+        private MUModelOption _activeModel;
         /// <summary>
         /// Maps each table that gets a spatial index to its geometry type: POINT for nodes and
         /// stations, LINESTRING for connecting elements, POLYGON for area features.

@@ -360,6 +360,14 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
         {
         }
 
+        /// <summary>
+        /// A server database has no file attribute to clear; write access is the login's right on
+        /// the server, which HasWriteAccess probes.
+        /// </summary>
+        protected override void DoEnableWriteAccess()
+        {
+        }
+
         public override IDbConnection DbConnection
         {
             get { return _dbConnection; }
@@ -686,7 +694,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
             {
                 // A clone gets its own session for use on other threads; it is added to the pool
                 // so that cloning the database can close and reopen it.
-                var clone = _dbConnection.Clone();
+                var clone = (NpgsqlConnection)((ICloneable)_dbConnection).Clone();
                 DbConnectionPool.Add(clone);
                 return clone;
             }
@@ -798,7 +806,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
             // its default value.
             return new DataSourcePostGIS(true)
             {
-                _dbConnection = _dbConnection == null ? null : _dbConnection.Clone(),
+                _dbConnection = _dbConnection == null ? null : (NpgsqlConnection)((ICloneable)_dbConnection).Clone(),
                 _dbName = _dbName,
                 _dbServer = _dbServer,
                 _dbPort = _dbPort,

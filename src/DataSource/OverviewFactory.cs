@@ -147,7 +147,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
                 return 0;
             // The larger side of the msm_Link bounding box. It returns 0 when there is no box,
             // which sets the short-link threshold to 0, and then no dead end is dropped.
-            double largestLength = Math.Max(networkBounds.EnvelopeInternal.Height, networkBounds.EnvelopeInternal.Width);
+            double largestLength = System.Math.Max(networkBounds.EnvelopeInternal.Height, networkBounds.EnvelopeInternal.Width);
             return largestLength;
         }
 
@@ -271,7 +271,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
                 //
                 // Merge if this link and found link have the same angle or the angle at the south plane where they point in the opposite directon
                 //
-                if (Math.Abs(angle - otherAngle) < AngleCutoff || (Math.Abs(angle - otherAngle) > 180 - AngleCutoff && Math.Abs(angle - otherAngle) < 180 + AngleCutoff))
+                if (System.Math.Abs(angle - otherAngle) < AngleCutoff || (System.Math.Abs(angle - otherAngle) > 180 - AngleCutoff && System.Math.Abs(angle - otherAngle) < 180 + AngleCutoff))
                 {
                     // A neighbour that was already emitted under its own MUID is replaced by this
                     // merged line. An entry stored under a "_merged" key is not found by this
@@ -308,7 +308,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
 
         private static double Length(ICoordinate p1, ICoordinate p2)
         {
-            return Math.Sqrt((p1.X - p2.X) * (p1.X - p2.X) + (p1.Y - p2.Y) * (p1.Y - p2.Y));
+            return System.Math.Sqrt((p1.X - p2.X) * (p1.X - p2.X) + (p1.Y - p2.Y) * (p1.Y - p2.Y));
         }
 
         private static ILineString MergeLines(ILineString lineA, ILineString lineB)
@@ -342,7 +342,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
                 // Y is subtracted first-minus-last but X last-minus-first, so the sign is flipped.
                 // Example: from (0,0) to (1,1) the slope is -1, which gives -45 and then 315.
                 double slope = (line.Coordinates[0].Y - line.Coordinates[lastCoordinateIndex].Y) / (line.Coordinates[lastCoordinateIndex].X - line.Coordinates[0].X);
-                angle = (Math.Atan(slope) * 180) / Math.PI;
+                angle = (System.Math.Atan(slope) * 180) / System.Math.PI;
 
                 if (angle < 0)
                 {

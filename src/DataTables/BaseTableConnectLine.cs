@@ -205,7 +205,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
 
             // Source rows are found first, then the connection lines that point to them; isUnique
             // keeps each source id once in the IN list.
-            List<string> sourceMuids = _dataTables.DataSourceBase.GetStringsWhereAndOrdered(SourceTableName, "MUID", where, null, isUnique: true);
+            List<string> sourceMuids = _dataTables.DataSourceBase.GetStringsWhereAndOrdered(SourceTableName, "MUID", where, null, isDistinct: true);
 
             if (sourceMuids.Count > 0)
             {

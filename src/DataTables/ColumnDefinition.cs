@@ -496,7 +496,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
         /// Can be called more than once to add further control values; a control value already
         /// present throws from Dictionary.Add.
         /// </summary>
-        public void SetDynamicEumTypes(List<KeyValuePair<int, eumItem>> eumTyps)
+        public ColumnDefinition SetDynamicEumTypes(List<KeyValuePair<int, eumItem>> eumTyps)
         {
             if (_dynamicEumTypes == null)
                 _dynamicEumTypes = new Dictionary<int, EumTypeInfo>();
@@ -519,7 +519,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 }
                 _dynamicEumTypes.Add(kvp.Key, eumTypeInfo);
             }
-
+            return this;
         }
 
         /// <summary>
@@ -677,7 +677,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
         /// <param name="muid"></param>
         /// <param name="eumTypeInfo"></param>
         /// <returns></returns>
-        public double? ConvertValueToUserUnit(double? x, string muid, EumTypeInfo eumTypeInfo=null)
+        public double? ConvertValueToUserUnit(double? x, string muid = null, EumTypeInfo eumTypeInfo=null)
         {
             if (x == null)
                 return null;
@@ -730,7 +730,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
         /// <param name="muid"></param>
         /// <param name="eumTypeInfo"></param>
         /// <returns></returns>
-        public double? ConvertValueToSIUnit(double? x, string muid, EumTypeInfo eumTypeInfo=null)
+        public double? ConvertValueToSIUnit(double? x, string muid = null, EumTypeInfo eumTypeInfo=null)
         {
             // NaN is treated like a missing value and becomes null before any conversion.
             if (x == null || double.IsNaN((double)x))

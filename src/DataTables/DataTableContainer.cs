@@ -25,6 +25,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
     [Service(typeof(IDataTableContainer), AddOnDemand = true)]
     public class DataTableContainer : IDataTableContainer
     {
+        public enum eDataTableType { Document }
+
         private readonly Stopwatch _stopwatch;
 
         private const int ManyValidationMax = 500;

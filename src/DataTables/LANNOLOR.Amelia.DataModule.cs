@@ -1329,8 +1329,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
 
 
                     newColumn = new ColumnDefinition(columnField, columnName, Resources.BaseTable_Description, columnDataType,
-                                                     eumItem.eumIItemUndefined, isReadonly: false, isDerived: false,
-                                                     isUserDefined: true, isVisible: false);
+                                                     eumItem.eumIItemUndefined, isReadOnly: false, isDerived: false,
+                                                     isUserDefined: true, isHidden: true);
                     this._columns.Add(newColumn);
                     // The row buffer is rebuilt after every column change so its length always
                     // equals the column count.
@@ -1356,8 +1356,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                         return null;
                     }
                     newColumn = new ColumnDefinition(columnField, columnName, Resources.BaseTable_Description, this.UserDefinedDBfields[columnField.ToLower()],
-                                                     eumItem.eumIItemUndefined, isReadonly: false, isDerived: false,
-                                                     isUserDefined: true, isVisible: false);
+                                                     eumItem.eumIItemUndefined, isReadOnly: false, isDerived: false,
+                                                     isUserDefined: true, isHidden: true);
                     this._columns.Add(newColumn);
                     this._currentRow.Data = new string[this._columns.Count];
 
@@ -1370,8 +1370,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                     }
 
                     newColumn = new ColumnDefinition(columnField, columnName, Resources.BaseTable_Description, columnDataType,
-                                                     eumItem.eumIItemUndefined, isReadonly: true, isDerived: true,
-                                                     isUserDefined: true, isVisible: false);
+                                                     eumItem.eumIItemUndefined, isReadOnly: true, isDerived: true,
+                                                     isUserDefined: true, isHidden: true);
                     this._columns.Add(newColumn);
                     // The column is added before its expression engine is created, which may
                     // depend on the column already being in the list.

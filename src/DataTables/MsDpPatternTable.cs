@@ -21,10 +21,10 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
         public MsDpPatternTable()
         {
             _tableName = "ms_DPPattern";
-            _columns.Add(new ColumnDefinition("MUID", Resources.DataTable_ID, Resources.DataTable_Identification)); // MUID
+            _columns.Add(new ColumnDefinition("MUID", Resources.DataTable_ID, Resources.DataTable_Identification, DbType.String)); // MUID
             _columns.Add(new ColumnDefinition("DeltaT", Resources.MsDpPatternTable_DeltaT, Resources.DataTable_Misc, DbType.Int32, eumItem.eumIDeltaT))
                     ; // DeltaT
-            _columns.Add(new ColumnDefinition("Description", Resources.DataTable_Description, Resources.DataTable_Misc)); // Descr
+            _columns.Add(new ColumnDefinition("Description", Resources.DataTable_Description, Resources.DataTable_Misc, DbType.String)); // Descr
             // DefaultColumnCount marks where built-in columns end; columns added after this point
             // are the user-defined ones.
             _columns.DefaultColumnCount = _columns.Count;
@@ -151,7 +151,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             var foreignKeysTables1 = new Dictionary<string, IEnumerable<string>> { { "ms_DPPatternD", new[] { "PatternId" } } };
             var foreignKeysTables2 = new Dictionary<string, IEnumerable<string>> { { "ms_DPProfileD", new[] { "PatternID" } } };
 
-            var removeCommand = new DeleteCascade(this, muid, foreignKeysTables1, (string)null, foreignKeysTables2);
+            var removeCommand = new DeleteCascade(this, muid, foreignKeysTables1, null, foreignKeysTables2);
 
             return removeCommand;
         }
@@ -170,8 +170,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             _columns.Add(new ColumnDefinition("MUID", DbType.String, true)); //MUID
             _columns.Add(new ColumnDefinition("ProfileID", DbType.String, true)); //ProfileID
             _columns.Add(new ColumnDefinition("Sqn", DbType.Int32, true)); // Sequence
-            _columns.Add(new ColumnDefinition("PatternID", Resources.Diurnal_Pattern, Resources.DataTable_Misc)); //Pattern
-            _columns.Add(new ColumnDefinition("ScheduleID", Resources.MsDpProfileDTable_Calendar, Resources.DataTable_Misc)); //Calendar
+            _columns.Add(new ColumnDefinition("PatternID", Resources.Diurnal_Pattern, Resources.DataTable_Misc, DbType.String)); //Pattern
+            _columns.Add(new ColumnDefinition("ScheduleID", Resources.MsDpProfileDTable_Calendar, Resources.DataTable_Misc, DbType.String)); //Calendar
             _columns.DefaultColumnCount = _columns.Count;
 
             // instantiate the current row

@@ -125,7 +125,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             double conv = -999;
             // A missing input counts as zero, so any null input yields a conveyance of 0; the
             // initial -999 is always overwritten.
-            conv = (rowData.FlowArea ?? 0) * Math.Pow(rowData.Radii ?? 0, (2.0/3.0)) * (rowData.ResistanceFactor ?? 0);
+            conv = (rowData.FlowArea ?? 0) * System.Math.Pow(rowData.Radii ?? 0, (2.0/3.0)) * (rowData.ResistanceFactor ?? 0);
             return conv;
         }
 

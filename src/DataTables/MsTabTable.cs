@@ -175,7 +175,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
 
             // The single-row delete lists no msm_HParA relation, unlike the multi-row delete
             // below, so the two paths treat msm_HParA references differently.
-            var dbCommand = new DataTableCommands.DeleteCascade(this, muid, vRelations, noRestrictedRelations: nRelations);
+            var dbCommand = new DataTableCommands.DeleteCascade(this, muid, vRelations, relevantTableFieldsToValidate: nRelations);
 
             return dbCommand;
         }
@@ -206,7 +206,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 {msm_HParA.TableName, new []{msm_HParA.TACurveIDKey}}
             };
 
-            var dbCommand = new DataTableCommands.MultiDeleteCascade(this, muids, vRelations, noRestrictedRelations: nRelations);
+            var dbCommand = new DataTableCommands.MultiDeleteCascade(this, muids, vRelations, relevantTableFieldsToValidate: nRelations);
 
             return dbCommand;
         }

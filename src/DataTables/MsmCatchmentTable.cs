@@ -725,7 +725,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                     }
                 };
 
-            var result = new DeleteCascade(this, muid, deleteTables, updateTables: updateTables);
+            var result = new DeleteCascade(this, muid, deleteTables, relevantTableFieldsToValidate: updateTables);
             return result;
         }
 
@@ -758,7 +758,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                     }
                 };
 
-            var result = new MultiDeleteCascade(this, muids, deleteTables, updateTables: updateTables);
+            var result = new MultiDeleteCascade(this, muids, deleteTables, relevantTableFieldsToValidate: updateTables);
             return result;
         }
 

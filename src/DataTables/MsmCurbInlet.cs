@@ -232,10 +232,10 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             double horizontalLength = (double)length.Value;
             // A zero length gives Infinity here, and Atan then yields the 100 limit rather than an
             // error.
-            double val = Math.Abs(deltaHeight / horizontalLength);
+            double val = System.Math.Abs(deltaHeight / horizontalLength);
             // Slope is the line's angle scaled so that flat is 0 and vertical is 100, not rise
             // over run. Example: drop 1, length 1, ratio 1, Atan gives pi/4, so slope is 50.
-            double slope = 100 * ((Math.Atan(val)) / (Math.PI / 2));
+            double slope = 100 * ((System.Math.Atan(val)) / (System.Math.PI / 2));
             return slope;
         }
 

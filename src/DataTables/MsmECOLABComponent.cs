@@ -24,7 +24,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 DbType.String, eumItem.eumIItemUndefined));
             _columns.Add(new ColumnDefinition("StateVariableID", Resources.MsmECOLABComponent_ECO_Lab_state_variable, Resources.Initial_value,
                 DbType.String, eumItem.eumIItemUndefined));
-            _columns.Add(new ColumnDefinition("ID", DbType.Int32, isHiddenFromUI: true));
+            _columns.Add(new ColumnDefinition("ID", DbType.Int32, isHiddenColumn: true));
             _columns.Add(new ColumnDefinition("ADComponentID", Resources.MsmECOLABComponent_AD_component, Resources.Initial_value,
                 DbType.String, eumItem.eumIItemUndefined));
             _columns.Add(new ColumnDefinition("ConversionFactor", Resources.MsmECOLABComponent_Conversion_factor, Resources.Initial_value,

@@ -30,7 +30,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 DbType.String, eumItem.eumIItemUndefined));
             // Numeric ID of the forcing within the template file. It is hidden and kept in step
             // with ForcingID by GetSetValueCommand.
-            _columns.Add(new ColumnDefinition("ID", DbType.Int32, isHiddenFromUI: true));
+            _columns.Add(new ColumnDefinition("ID", DbType.Int32, isHiddenColumn: true));
             _columns.Add(new ColumnDefinition("TSTypeNo", Resources.MsmECOLABForcing_TS_Type, detailsCategory,
                 DbType.Int32, true));
             _columns.Add(new ColumnDefinition("Value", Resources.MsmECOLABForcing_Value, detailsCategory,
@@ -38,7 +38,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             _columns.Add(new ColumnDefinition("TSFileName", Resources.File_name, detailsCategory,
                 DbType.String, 256));
             // Hidden item number within TSFileName; TSItemID is the read-only name shown for it.
-            _columns.Add(new ColumnDefinition("TSItemNo", DbType.Int32, isHiddenFromUI: true));
+            _columns.Add(new ColumnDefinition("TSItemNo", DbType.Int32, isHiddenColumn: true));
             _columns.Add(new ColumnDefinition("TSItemID", Resources.MsmECOLABForcing_Item, detailsCategory,
                 DbType.String, eumItem.eumIItemUndefined, isReadOnly: true));
             _columns.Add(new ColumnDefinition("Description", Resources.DataTable_Description, Resources.DataTable_Description,

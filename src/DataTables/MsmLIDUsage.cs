@@ -9,6 +9,7 @@ using LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes;
 using LANNOLOR.Amelia.SharedComponents;
 using LANNOLOR.Generic.MikeZero;
 using LANNOLOR.Amelia.DataModule.Properties;
+using LANNOLOR.Amelia.DataModule.Services.DataTables.DataTableValidation;
 
 
 namespace LANNOLOR.Amelia.DataModule.Services.DataTables
@@ -143,7 +144,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
         /// <returns>IRowData object, or null if no row with the given muid.</returns>
         public override IRowData GetRow(string muid)
         {
-            var data = Get(muid);
+            var data = Get(muid) as msm_LIDusage;
 
             // With no matching row the shared buffer is returned as it stands, so callers may see
             // values left from the previous successful lookup rather than null.

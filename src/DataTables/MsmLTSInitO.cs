@@ -124,7 +124,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
         /// <returns>IRowData object, or null if no row with the given muid.</returns>
         public override IRowData GetRow(string muid)
         {
-            var data = Get(muid);
+            var data = Get(muid) as msm_LTSInito;
 
             if (data == null)
             {

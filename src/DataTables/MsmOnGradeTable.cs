@@ -138,7 +138,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                                     {
                                         {"msm_CurbInlet", new[] {"CaptureID"}}
                                     };
-            return new DeleteCascade(this, muid, relationTables, tablesWithStructs: structTables);
+            return new DeleteCascade(this, muid, relationTables, relevantTableFieldsToValidate: structTables);
         }
 
 
@@ -159,7 +159,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                                     {
                                         {"msm_CurbInlet", new[] {"CaptureID"}}
                                     };
-            return new MultiDeleteCascade(this, muids, relationTables, tablesWithStructs: structTables);
+            return new MultiDeleteCascade(this, muids, relationTables, relevantTableFieldsToValidate: structTables);
            
         }
 

@@ -177,7 +177,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
         {
             // When no row has this muid, the shared current row is returned unchanged, so it still
             // holds whatever the previous lookup put there.
-            var table = Get(muid);
+            var table = Get(muid) as msm_Orifice;
             if (table == null)
                 return _currentRow;
             // The same _currentRow instance is reused and overwritten on every call. A caller that

@@ -27,7 +27,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             _columns.Add(new ColumnDefinition("TypeNo", Properties.Resources.DataTable_Type, Properties.Resources.MsmRTCSensorTable_Sensor, DbType.Int32, true));
             // LocationNo is a combo whose choices depend on the TypeNo value of the same row, so
             // TypeNo must stay defined before it.
-            _columns.Add(new ColumnDefinition("LocationNo", Properties.Resources.Location_type, Properties.Resources.Location, DbType.Int32, true, comboDataColumnName: "TypeNo"));
+            _columns.Add(new ColumnDefinition("LocationNo", Properties.Resources.Location_type, Properties.Resources.Location, DbType.Int32, true, domainFilterField: "TypeNo"));
             _columns.Add(new ColumnDefinition("NodeLocationID", Properties.Resources.Node_ID, Properties.Resources.Location, DbType.String,
                 eumItem.eumIUnitless));
             _columns.Add(new ColumnDefinition("LinkLocationID", Properties.Resources.Link_ID, Properties.Resources.Location, DbType.String,

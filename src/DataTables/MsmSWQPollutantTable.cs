@@ -33,7 +33,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             // string.
             _columns.Add(
                 new ColumnDefinition("MethodNo", Resources.MsmLossParTable_Method, Resources.DataTable_Surface_runoff_pollutants,
-                                     DbType.Int32, isIndex: true, userDefinedColumn: false, descriptionOverride: null));
+                                     DbType.Int32, isDomain: true, isReadOnly: false, domainFilterField: null));
             _columns.Add(new ColumnDefinition("CatchmentID", Resources.Catchment_ID, Resources.DataTable_Surface_runoff_pollutants, DbType.String, eumItem.eumIItemUndefined, false, false, false, false));
             _columns.Add(new ColumnDefinition("ComponentID", Resources.MsmSWQPollutant_ComponentID, Resources.DataTable_Surface_runoff_pollutants, DbType.String, eumItem.eumIItemUndefined, false, false, false, false));
             _columns.Add(new ColumnDefinition("SRCConc", Resources.MsmSWQPollutant_SRCConc, Resources.DataTable_Surface_runoff_pollutants, DbType.Double, eumItem.eumIItemUndefined, false, false, false, false));

@@ -175,7 +175,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
 
             List<string> stringsWhereAndOrdered =
                 _dataTables.DataSourceBase.GetStringsWhereAndOrdered("ms_Tab", "MUID",
-                    filter, (string) null, true, false, (string) null);
+                    filter, (string) null, true, false, null);
             return stringsWhereAndOrdered;
         }
 

@@ -22,31 +22,31 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             // The order of these columns fixes the index each value takes in the row data array.
             // GetRow looks indexes up by name, so reordering is harmless as long as the names stay
             // the same.
-            _columns.Add(new ColumnDefinition("MUID", Properties.Resources.DataTable_ID, Properties.Resources.DataTable_Identification, DbType.String, edit: false));
-            _columns.Add(new ColumnDefinition("UseAbsDateTime", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Int32, edit: false));
-            _columns.Add(new ColumnDefinition("StartTime", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("Duration", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("TypeNo", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Int32, edit: false));
-            _columns.Add(new ColumnDefinition("Category", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.String, edit: false));
-            _columns.Add(new ColumnDefinition("Description", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.String, edit: false));
-            _columns.Add(new ColumnDefinition("MonF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("TueF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("WedF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("ThuF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("FriF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("SatF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("SunF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("FebF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("MarF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("AprF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("MayF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("JunF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("JulF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("AugF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("SepF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("OctF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("NovF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
-            _columns.Add(new ColumnDefinition("DecF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, edit: false));
+            _columns.Add(new ColumnDefinition("MUID", Properties.Resources.DataTable_ID, Properties.Resources.DataTable_Identification, DbType.String, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("UseAbsDateTime", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Int32, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("StartTime", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("Duration", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("TypeNo", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Int32, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("Category", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.String, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("Description", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.String, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("MonF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("TueF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("WedF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("ThuF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("FriF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("SatF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("SunF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("FebF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("MarF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("AprF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("MayF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("JunF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("JulF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("AugF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("SepF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("OctF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("NovF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("DecF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
         }
 
         /// <summary>

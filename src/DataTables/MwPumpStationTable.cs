@@ -23,16 +23,16 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
         public MwPumpStationTable()
         {
             _tableName = "mw_PumpStation";
-            _columns.Add(new ColumnDefinition("MUID", Resources.DataTable_ID, Resources.DataTable_Identification, DbType.String, edit: false));
+            _columns.Add(new ColumnDefinition("MUID", Resources.DataTable_ID, Resources.DataTable_Identification, DbType.String, isReadOnly: true));
             // X and Y are derived from the polygon centroid, not stored, and editing them moves
             // the whole polygon.
             _columns.Add(new ColumnDefinition("GeomX", Resources.X_coordinate, Resources.DataTable_Identification, DbType.Double, eumItem.eumIGeographicalCoordinate, false, true, false, false));
             _columns.Add(new ColumnDefinition("GeomY", Resources.Y_coordinate, Resources.DataTable_Identification, DbType.Double, eumItem.eumIGeographicalCoordinate, false, true, false, false));
             // The area is derived from the stored geometry.
             _columns.Add(new ColumnDefinition("GeomArea", Resources.MsmCatchmentTable_Geom_Area, Resources.DataTable_Identification, DbType.Double, eumItem.eumIArea, true, true, false, false));
-            _columns.Add(new ColumnDefinition("Comment", Resources.DataTable_Description, Resources.DataTable_Description, DbType.String, isOptional: true));
-            _columns.Add(new ColumnDefinition("Picture", Resources.DataTable_Description, Resources.DataTable_Description, DbType.String, isOptional: true));
-            _columns.Add(new ColumnDefinition("Description", Resources.DataTable_Description, Resources.DataTable_Description, DbType.String, isOptional: false));
+            _columns.Add(new ColumnDefinition("Comment", Resources.DataTable_Description, Resources.DataTable_Description, DbType.String));
+            _columns.Add(new ColumnDefinition("Picture", Resources.DataTable_Description, Resources.DataTable_Description, DbType.String));
+            _columns.Add(new ColumnDefinition("Description", Resources.DataTable_Description, Resources.DataTable_Description, DbType.String));
             // Marks where the fixed columns end, so any columns added after this count as user
             // defined.
             _columns.DefaultColumnCount = _columns.Count;

@@ -43,9 +43,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
 			_columns.Add(new ColumnDefinition("Element_S", Resources.Status, Resources.DataTable_Description, SqlDbTypeDb2.Char));
 			_columns.Add(new ColumnDefinition("DataSource", Resources.DataTable_DataSource, Resources.DataTable_Description, DbType.String));
 			_columns.Add(new ColumnDefinition("StreetName", Resources.DataTable_DataSource, Resources.DataTable_Description, DbType.String));
-			_columns.Add(new ColumnDefinition("CDate", DbType.Date, isHidden: true));
-            _columns.Add(new ColumnDefinition("LCoeff", DbType.Double, isHidden: true));
-            _columns.Add(new ColumnDefinition("Material", DbType.String, isHidden: true));
+			_columns.Add(new ColumnDefinition("CDate", DbType.Date, isHiddenColumn: true));
+            _columns.Add(new ColumnDefinition("LCoeff", DbType.Double, isHiddenColumn: true));
+            _columns.Add(new ColumnDefinition("Material", DbType.String, isHiddenColumn: true));
             // Columns added after this count are taken as user-defined ones, filled by
             // FillRowValuesForUserDefinedColumns.
             _columns.DefaultColumnCount = _columns.Count;

@@ -80,7 +80,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DefaultValues
         public void UpdateDefaultValuesFieldNode(string fieldName, string defaultValue)
         {
             var table = Children.OfType<DefaultValueFieldNode>().First(child => child.FieldName == fieldName);
-            _undoRedoManager.RecordUndo<string>(pastLocation => UpdateDefaultValuesFieldNode(fieldName, pastLocation), table.DefaultValue);
+            _undoRedoManager.RecordUndo<string>(pastLocation => UpdateDefaultValuesFieldNode(fieldName, pastLocation), (string)table.DefaultValue);
             table.DefaultValue = defaultValue;
             UpdateDefaultValueUI();
             DefaultValueRootNode.ProjectStatusMng.SetModified(true);

@@ -8,7 +8,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes
     /// </summary>
     [DataContract(Namespace = "LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes", Name = "ms_2DBedResistance")]
 
-    public class ms_2DBedResistance : mu_Base
+    public class ms_2DBedResistance : mu_GeomBase
     {
 		[DataMember(EmitDefaultValue = false)]
 		public double? Manning { get; set; }

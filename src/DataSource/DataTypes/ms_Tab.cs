@@ -8,6 +8,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes
     [DataContract(Name = "ms_Tab", Namespace = "LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes")]
     public class ms_Tab:mu_Base
     {
+        public const string TypeNoKey = nameof(TypeNo), DescriptionKey = nameof(Description);
         [DataMember(EmitDefaultValue = false)]
         public string Description { get; set; }
 

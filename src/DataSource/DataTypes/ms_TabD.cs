@@ -8,6 +8,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes
   [DataContract(Name = "ms_TabD", Namespace = "LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes")]
   public class ms_TabD : mu_Base
   {
+    public const string TableName = "ms_TabD", TabIDKey = nameof(TabID), SqnKey = nameof(Sqn);
     /// <summary>Primary key, tabulated shape identifier</summary>
     [DataMember(EmitDefaultValue = false)]
     public string TabID { get; set; }

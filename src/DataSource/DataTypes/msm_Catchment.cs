@@ -9,6 +9,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes
     [DataContract(Name="msm_Catchment", Namespace = "LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes")]
     public class msm_Catchment : mu_GeomBase
     {
+        public const string TableName = "msm_Catchment", ModelATACurveIDKey = nameof(ModelATACurveID);
        /// <summary>
        /// A nullable value type with EmitDefaultValue = false is left out only when null. A value
        /// explicitly set to 0.0 is still written, so zero and unset stay distinct.

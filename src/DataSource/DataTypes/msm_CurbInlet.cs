@@ -9,6 +9,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes
     [DataContract(Name="msm_CurbInlet", Namespace = "LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes")]
     public class msm_CurbInlet : mu_GeomBase
     {
+        public const string TableName = "msm_CurbInlet", DQrelationIDKey = nameof(DQrelationID);
         /// <summary>
         /// The leading underscore is part of the data member name, because no Name is given on
         /// DataMember. Renaming the property changes the serialized element name and breaks data

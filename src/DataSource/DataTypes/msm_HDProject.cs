@@ -9,6 +9,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes
     [DataContract(Name = "msm_HDProject", Namespace = "LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes")]
 	public class msm_HDProject : mu_Base
 	{
+		public const string TableName = "msm_HDProject";
 		// Properties
 		[DataMember(EmitDefaultValue = false)]
 		public string ScenarioID

@@ -9,6 +9,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes
     [DataContract(Name = "msm_HParA", Namespace = "LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes")]
     public class msm_HParA : mu_Base
     {
+        public const string TableName = "msm_HParA", TACurveIDKey = nameof(TACurveID);
         [DataMember(EmitDefaultValue = false)]
         public double? RedFactor { get; set; }
         [DataMember(EmitDefaultValue = false)]

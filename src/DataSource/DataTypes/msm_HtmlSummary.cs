@@ -9,6 +9,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes
     [DataContract(Name = "msm_HtmlSummary", Namespace = "LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes")]
 	public class msm_HtmlSummary : mu_Base
 	{
+		public const string TableName = "msm_HtmlSummary";
 		// Properties
 		[DataMember(EmitDefaultValue = false)]
 		public System.Nullable<int> SummaryNodeNo

@@ -9,6 +9,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes
 		   Namespace = "LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes")]
 	public class msm_Link : mu_GeomBase
 	{
+		public const string TableName = "msm_Link", FunctionIDKey = nameof(FunctionID);
 		#region PropertyMethodsAndData
 
 		/// <summary>

@@ -8,6 +8,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes
 		   Namespace = "LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes")]
 	public class msm_LoadPoint : mu_GeomBase
 	{
+		public const string TableName = "msm_LoadPoint";
+		public enum TypeEnum { Node = 1, Link = 2, LinkCoordinates = 3 } // LoadConnectionTypeNo values
 		#region PropertyMethodsAndData
 
 		[System.Runtime.Serialization.DataMember(EmitDefaultValue = false)]

@@ -15,6 +15,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes
 
     public class msm_LoadPointConnection : mu_GeomBase
     {
+        public const string TableName = "msm_LoadPointConnection";
+        public enum EnumIndex { ToNode = 1, ToLinkStart = 2, ToLinkEnd = 3 } // msm_LoadPoint.LoadConnectionTypeNo values
 		/// <summary>
 		/// Both links are plain string IDs with no check that they resolve.
 		/// </summary>

@@ -8,6 +8,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes
 		   Namespace = "LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes")]
 	public class msm_Node : mu_GeomBase
 	{
+		public const string TableName = "msm_Node", GeometryIDKey = nameof(GeometryID), OutletQHIDKey = nameof(OutletQHID);
 		#region PropertyMethodsAndData
 
 		[System.Runtime.Serialization.DataMember(EmitDefaultValue = false)]

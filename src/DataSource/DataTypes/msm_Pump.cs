@@ -9,6 +9,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes
     [DataContract(Name = "msm_Pump", Namespace = "LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes")]
     public class msm_Pump : mu_GeomBase
     {
+        public const string TableName = "msm_Pump";
         /// <summary>
         /// EmitDefaultValue = false drops a member left null, so an unset node reference is absent
         /// from the output rather than written as null; readers must treat a missing member as

@@ -10,6 +10,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes
 
     public class msm_SWQPollutant : mu_Base
     {
+        public const string TableName = "msm_SWQPollutant", SRCDataSetIDKey = nameof(SRCDataSetID), FRCDataSetIDKey = nameof(FRCDataSetID), TOTDataSetIDKey = nameof(TOTDataSetID);
 		[DataMember(EmitDefaultValue = false)]
 		public int? MethodNo { get; set; }
 

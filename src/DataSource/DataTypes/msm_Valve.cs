@@ -9,6 +9,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes
     [DataContract(Name = "msm_Valve", Namespace = "LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes")]
     public class msm_Valve : mu_GeomBase
     {
+        public const string TableName = "msm_Valve", RatingCurveIDKey = nameof(RatingCurveID);
         [DataMember(EmitDefaultValue = false)]
         public string Description { get; set; }
 

@@ -9,6 +9,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes
     [DataContract(Name = "msm_Weir", Namespace = "LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes")]
     public class msm_Weir : mu_GeomBase
     {
+        public const string TableName = "msm_Weir", QHIDKey = nameof(QHID);
         [DataMember(EmitDefaultValue = false)]
         public string _FromNodeID { get; set; }
 

@@ -6,6 +6,7 @@ using Microsoft.Practices.CompositeUI;
 using Microsoft.Practices.CompositeUI.EventBroker;
 using LANNOLOR.Amelia.DataModule.Services;
 using LANNOLOR.Amelia.DataModule.Interface.Services;
+using LANNOLOR.Amelia.DataModule.Constants;
 
 
 namespace LANNOLOR.Amelia.DataModule

@@ -1,4 +1,4 @@
-namespace LANNOLOR.Amelia.DataModule.DataModule.Constants
+namespace LANNOLOR.Amelia.DataModule.Constants
 {
     /// <summary>
     /// Empty on purpose; all names come from the base class.

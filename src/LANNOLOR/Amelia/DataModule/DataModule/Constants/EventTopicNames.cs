@@ -1,4 +1,4 @@
-namespace LANNOLOR.Amelia.DataModule.DataModule.Constants
+namespace LANNOLOR.Amelia.DataModule.Constants
 {
     /// <summary>
     /// Empty; it only re-exposes the inherited topic names in this namespace.

@@ -3,12 +3,13 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using LANNOLOR.Welrilio.DataModule.Interface.Services;
-using LANNOLOR.Welrilio.DataModule.Services.DataSource.DataTypes;
-using LANNOLOR.Welrilio.DataModule.Services.DataTables.Services;
-using LANNOLOR.Welrilio.SharedComponents;
-using LANNOLOR.Welrilio.Utilities;
+using LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes;
+using LANNOLOR.Amelia.DataModule.Interface.Services;
+using LANNOLOR.Amelia.SharedComponents;
+using LANNOLOR.Amelia.DataModule.Properties;
+using LANNOLOR.Generic.MikeZero;
 
-namespace LANNOLOR.Welrilio.DataModule.Services.DataTables
+namespace LANNOLOR.Amelia.DataModule.Services.DataTables
 {
 	/// <summary>
 	/// Pump table keyed by MUID with a from node and a to node. Validation also requires the
@@ -32,34 +33,34 @@ namespace LANNOLOR.Welrilio.DataModule.Services.DataTables
 		{
 			_tableName = "msm_Pump";
 
-            _columns.Add(new ColumnDefinition("MUID", Properties.Resources.DataTable_ID, Properties.Resources.DataTable_Identification, DbType.String, 999, false, false, false, false));
-            _columns.Add(new ColumnDefinition("_FromNodeID", Properties.Resources.From_node,Properties.Resources.DataTable_Identification, DbType.String, 999, false, false, false, false));
-            _columns.Add(new ColumnDefinition("_ToNodeID", Properties.Resources.To_node,Properties.Resources.DataTable_Identification, DbType.String, 999, false, false, false, false));
+            _columns.Add(new ColumnDefinition("MUID", Properties.Resources.DataTable_ID, Properties.Resources.DataTable_Identification, DbType.String, (eumItem)999, false, false, false, false));
+            _columns.Add(new ColumnDefinition("_FromNodeID", Properties.Resources.From_node,Properties.Resources.DataTable_Identification, DbType.String, (eumItem)999, false, false, false, false));
+            _columns.Add(new ColumnDefinition("_ToNodeID", Properties.Resources.To_node,Properties.Resources.DataTable_Identification, DbType.String, (eumItem)999, false, false, false, false));
 
             // Geometry
             _columns.Add(new ColumnDefinition("CapTypeNo", Properties.Resources.MsmPumpTable_Cap_Type, Properties.Resources.Geometry, DbType.Int32, true));
-            _columns.Add(new ColumnDefinition("StartLevel", Properties.Resources.Start_Level, Properties.Resources.Geometry, DbType.Double, 100180, false, false, false, false));
-            _columns.Add(new ColumnDefinition("StopLevel", Properties.Resources.Stop_Level, Properties.Resources.Geometry, DbType.Double, 100180, false, false, false, false));
-            _columns.Add(new ColumnDefinition("AccTime", Properties.Resources.MsmPumpTable_Acc_Time, Properties.Resources.Geometry, DbType.Double, 100290, false, false, false, false));
-            _columns.Add(new ColumnDefinition("DecTime", Properties.Resources.MsmPumpTable_Dec_Time, Properties.Resources.Geometry, DbType.Double, 100290, false, false, false, false));
+            _columns.Add(new ColumnDefinition("StartLevel", Properties.Resources.Start_Level, Properties.Resources.Geometry, DbType.Double, (eumItem)100180, false, false, false, false));
+            _columns.Add(new ColumnDefinition("StopLevel", Properties.Resources.Stop_Level, Properties.Resources.Geometry, DbType.Double, (eumItem)100180, false, false, false, false));
+            _columns.Add(new ColumnDefinition("AccTime", Properties.Resources.MsmPumpTable_Acc_Time, Properties.Resources.Geometry, DbType.Double, (eumItem)100290, false, false, false, false));
+            _columns.Add(new ColumnDefinition("DecTime", Properties.Resources.MsmPumpTable_Dec_Time, Properties.Resources.Geometry, DbType.Double, (eumItem)100290, false, false, false, false));
             // Capacity
-            _columns.Add(new ColumnDefinition("DutyPoint", Properties.Resources.MsmPumpTable_Duty_Point, Properties.Resources.MsmPumpTable_Capacity, DbType.Double, 100001, false, false, false, false));
-            _columns.Add(new ColumnDefinition("QMaxSetID", Properties.Resources.MsmPumpTable_QMaxSet_ID, Properties.Resources.MsmPumpTable_Capacity, DbType.String, 999, false, false, false, false));
-            _columns.Add(new ColumnDefinition("QMinSetID", Properties.Resources.MsmPumpTable_QMinSet_ID, Properties.Resources.MsmPumpTable_Capacity, DbType.String, 999, false, false, false, false));
-            _columns.Add(new ColumnDefinition("OffSet1", Properties.Resources.MsmPumpTable_OffSet_1, Properties.Resources.MsmPumpTable_Capacity, DbType.Double, 100180, false, false, false, false));
-            _columns.Add(new ColumnDefinition("OffSet2", Properties.Resources.MsmPumpTable_OffSet_2, Properties.Resources.MsmPumpTable_Capacity, DbType.Double, 100180, false, false, false, false));
+            _columns.Add(new ColumnDefinition("DutyPoint", Properties.Resources.MsmPumpTable_Duty_Point, Properties.Resources.MsmPumpTable_Capacity, DbType.Double, (eumItem)100001, false, false, false, false));
+            _columns.Add(new ColumnDefinition("QMaxSetID", Properties.Resources.MsmPumpTable_QMaxSet_ID, Properties.Resources.MsmPumpTable_Capacity, DbType.String, (eumItem)999, false, false, false, false));
+            _columns.Add(new ColumnDefinition("QMinSetID", Properties.Resources.MsmPumpTable_QMinSet_ID, Properties.Resources.MsmPumpTable_Capacity, DbType.String, (eumItem)999, false, false, false, false));
+            _columns.Add(new ColumnDefinition("OffSet1", Properties.Resources.MsmPumpTable_OffSet_1, Properties.Resources.MsmPumpTable_Capacity, DbType.Double, (eumItem)100180, false, false, false, false));
+            _columns.Add(new ColumnDefinition("OffSet2", Properties.Resources.MsmPumpTable_OffSet_2, Properties.Resources.MsmPumpTable_Capacity, DbType.Double, (eumItem)100180, false, false, false, false));
             //Regulation
             _columns.Add(new ColumnDefinition("RegNo", Properties.Resources.MsmPumpTable_Use_Regulation, Properties.Resources.Regulation, DbType.Int32, true));
             _columns.Add(new ColumnDefinition("ControlTypeNo", Properties.Resources.Control_Type, Properties.Resources.Regulation, DbType.Int32, true));
-            _columns.Add(new ColumnDefinition("WetWellSetPoint", Properties.Resources.MsmPumpTable_Wet_Well_Set_Point, Properties.Resources.Regulation, DbType.Double, 100180, false, false, false, false));
+            _columns.Add(new ColumnDefinition("WetWellSetPoint", Properties.Resources.MsmPumpTable_Wet_Well_Set_Point, Properties.Resources.Regulation, DbType.Double, (eumItem)100180, false, false, false, false));
             _columns.Add(new ColumnDefinition("SpeedNo", Properties.Resources.MsmPumpTable_Speed, Properties.Resources.Regulation, DbType.Int32, true));
-            _columns.Add(new ColumnDefinition("MaxStartLevel", Properties.Resources.MsmPumpTable_MaxStartLevel, Properties.Resources.Regulation, DbType.Double, 100000, false, false, false, false));
-            _columns.Add(new ColumnDefinition("MinStopLevel", Properties.Resources.MsmPumpTable_MinStopLevel, Properties.Resources.Regulation, DbType.Double, 100000, false, false, false, false));
-			_columns.Add(new ColumnDefinition("MinTimeOn", Properties.Resources.MsmPumpTable_MinTimeOn, Properties.Resources.Regulation, DbType.Double, 100290, false, false, false, false));
-			_columns.Add(new ColumnDefinition("MinTimeOff", Properties.Resources.MsmPumpTable_MinTimeOff, Properties.Resources.Regulation, DbType.Double, 100290, false, false, false, false));
+            _columns.Add(new ColumnDefinition("MaxStartLevel", Properties.Resources.MsmPumpTable_MaxStartLevel, Properties.Resources.Regulation, DbType.Double, (eumItem)100000, false, false, false, false));
+            _columns.Add(new ColumnDefinition("MinStopLevel", Properties.Resources.MsmPumpTable_MinStopLevel, Properties.Resources.Regulation, DbType.Double, (eumItem)100000, false, false, false, false));
+			_columns.Add(new ColumnDefinition("MinTimeOn", Properties.Resources.MsmPumpTable_MinTimeOn, Properties.Resources.Regulation, DbType.Double, (eumItem)100290, false, false, false, false));
+			_columns.Add(new ColumnDefinition("MinTimeOff", Properties.Resources.MsmPumpTable_MinTimeOff, Properties.Resources.Regulation, DbType.Double, (eumItem)100290, false, false, false, false));
             // Description
-            _columns.Add(new ColumnDefinition("DataSource", Properties.Resources.MsmPumpTable_Data_Source,Properties.Resources.DataTable_Description, DbType.String, 999, false, false, false, false));
-            _columns.Add(new ColumnDefinition("AssetName", Properties.Resources.Asset_name, Properties.Resources.DataTable_Description, DbType.String, 999, false, false, false, false));
+            _columns.Add(new ColumnDefinition("DataSource", Properties.Resources.MsmPumpTable_Data_Source,Properties.Resources.DataTable_Description, DbType.String, (eumItem)999, false, false, false, false));
+            _columns.Add(new ColumnDefinition("AssetName", Properties.Resources.Asset_name, Properties.Resources.DataTable_Description, DbType.String, (eumItem)999, false, false, false, false));
             _columns.Add(new ColumnDefinition("Element_S", Properties.Resources.Status, Properties.Resources.DataTable_Description, 1));
             _columns.Add(new ColumnDefinition("NetTypeNo", Properties.Resources.Network_type, Properties.Resources.DataTable_Description, 4));
             _columns.Add(new ColumnDefinition("Description", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.String, 255));
@@ -132,32 +133,32 @@ namespace LANNOLOR.Welrilio.DataModule.Services.DataTables
                 MUID = muid,
                 AltID = _dataTables.DataSourceBase.ScenarioManager.GetCurrentAlternative(_tableName).AltID,
                 GeometryWKB = GeoAPIHelper.GetWKBLinePoints(geom),
-                _FromNodeID = WelrilioDefaultValues.GetDefaultValueString(_tableName, "_FromNodeID"),
-                _ToNodeID = WelrilioDefaultValues.GetDefaultValueString(_tableName, "_ToNodeID"),
-                StartLevel = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "StartLevel"),
-                StopLevel = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "StopLevel"),
-                DutyPoint = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "DutyPoint"),
-                WetWellSetPoint = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "WetWellSetPoint"),
-                CapTypeNo = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "CapTypeNo"),
-                SpeedNo = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "SpeedNo"),
-                RegNo = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "RegNo"),
-                OffSet1 = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "OffSet1"),
-                OffSet2 = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "OffSet2"),
-                ControlTypeNo = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "ControlTypeNo"),
-                AccTime = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "AccTime"),
-                DecTime = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "DecTime"),
-                Coupled2D = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "Coupled2D"),
-                QMaxSetID = WelrilioDefaultValues.GetDefaultValueString(_tableName, "QMaxSetID"),
-                QMinSetID = WelrilioDefaultValues.GetDefaultValueString(_tableName, "QMinSetID"),
-                Description = WelrilioDefaultValues.GetDefaultValueString(_tableName, "Description"),
-                DataSource = WelrilioDefaultValues.GetDefaultValueString(_tableName, "DataSource"),
-                AssetName = WelrilioDefaultValues.GetDefaultValueString(_tableName, "AssetName"),
-                Element_S = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "Element_S"),
-                NetTypeNo = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "NetTypeNo"),
-                MaxStartLevel = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "MaxStartLevel"),
-                MinStopLevel = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "MinStopLevel"),
-                MinTimeOff = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "MinTimeOff"),
-                MinTimeOn = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "MinTimeOn")
+                _FromNodeID = AmeliaDefaultValues.GetDefaultValueString(_tableName, "_FromNodeID"),
+                _ToNodeID = AmeliaDefaultValues.GetDefaultValueString(_tableName, "_ToNodeID"),
+                StartLevel = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "StartLevel"),
+                StopLevel = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "StopLevel"),
+                DutyPoint = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "DutyPoint"),
+                WetWellSetPoint = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "WetWellSetPoint"),
+                CapTypeNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "CapTypeNo"),
+                SpeedNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "SpeedNo"),
+                RegNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "RegNo"),
+                OffSet1 = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "OffSet1"),
+                OffSet2 = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "OffSet2"),
+                ControlTypeNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "ControlTypeNo"),
+                AccTime = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "AccTime"),
+                DecTime = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "DecTime"),
+                Coupled2D = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "Coupled2D"),
+                QMaxSetID = AmeliaDefaultValues.GetDefaultValueString(_tableName, "QMaxSetID"),
+                QMinSetID = AmeliaDefaultValues.GetDefaultValueString(_tableName, "QMinSetID"),
+                Description = AmeliaDefaultValues.GetDefaultValueString(_tableName, "Description"),
+                DataSource = AmeliaDefaultValues.GetDefaultValueString(_tableName, "DataSource"),
+                AssetName = AmeliaDefaultValues.GetDefaultValueString(_tableName, "AssetName"),
+                Element_S = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "Element_S"),
+                NetTypeNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "NetTypeNo"),
+                MaxStartLevel = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "MaxStartLevel"),
+                MinStopLevel = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "MinStopLevel"),
+                MinTimeOff = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "MinTimeOff"),
+                MinTimeOn = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "MinTimeOn")
             };
 
 			return msm_pump;

@@ -4,15 +4,16 @@ using System.Data;
 using System.Globalization;
 using System.IO;
 using LANNOLOR.Welrilio.DataModule.Interface.Services;
-using LANNOLOR.Welrilio.DataModule.Properties;
-using LANNOLOR.Welrilio.DataModule.Services.DataSource;
-using LANNOLOR.Welrilio.DataModule.Services.DataSource.DataTypes;
-using LANNOLOR.Welrilio.DataModule.Services.DataTables.DataTableCommands;
-using LANNOLOR.Welrilio.SharedComponents;
+using LANNOLOR.Amelia.DataModule.Properties;
+using LANNOLOR.Amelia.DataModule.Services.DataSource;
+using LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes;
+using LANNOLOR.Amelia.DataModule.Services.DataTables.DataTableCommands;
+using LANNOLOR.Amelia.SharedComponents;
+using LANNOLOR.Amelia.DataModule.Interface.Services;
 using LANNOLOR.Generic.MikeZero;
 using GeoAPI.Geometries;
 
-namespace LANNOLOR.Welrilio.DataModule.Services.DataTables
+namespace LANNOLOR.Amelia.DataModule.Services.DataTables
 {
     /// <summary>
     /// Mike Urban Data Table MwPumpTable
@@ -111,8 +112,8 @@ namespace LANNOLOR.Welrilio.DataModule.Services.DataTables
             // Without an extent, the defaults are used, falling back to 0,0 when none are
             // configured.
             var rect = CurrentMapExtent;
-            var x = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "GeomX") ?? 0;
-            var y = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "GeomY") ?? 0;
+            var x = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "GeomX") ?? 0;
+            var y = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "GeomY") ?? 0;
             if (rect != null)
             {
                 x = rect.UpperRightPoint.X;
@@ -123,10 +124,10 @@ namespace LANNOLOR.Welrilio.DataModule.Services.DataTables
             {
                 MUID = muid,
                 AltID = _dataTables.DataSourceBase.ScenarioManager.GetCurrentAlternative(_tableName).AltID,
-                TypeNo = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "TypeNo"),
-                VSD_TypeNo = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "VSD_TypeNo"),
-                Enabled = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "Enabled"),
-                StatusNo = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "StatusNo"),
+                TypeNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "TypeNo"),
+                VSD_TypeNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "VSD_TypeNo"),
+                Enabled = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "Enabled"),
+                StatusNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "StatusNo"),
                 GeometryWKB = GeoAPIHelper.GetWKBPoint(new Point2D(x, y))
             };
         }
@@ -458,7 +459,7 @@ namespace LANNOLOR.Welrilio.DataModule.Services.DataTables
             {
                 { "mw_Pipe", new[] {"_FromNodeID", "_ToNodeID"}},
             };
-            BaseTableCommand command = new DeleteCascade(this, muid, linkTableParentKey, baseTableLinkKey, linkTableRemoveKey);
+            BaseDBCommand command = new DeleteCascade(this, muid, linkTableParentKey, baseTableLinkKey, linkTableRemoveKey);
 
             return command;
         }

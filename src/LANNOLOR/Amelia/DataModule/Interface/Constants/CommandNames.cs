@@ -1,0 +1,9 @@
+namespace LANNOLOR.Amelia.DataModule.Interface.Constants
+{
+    /// <summary>
+    /// Base of the module's command names; the module derives its own class from it.
+    /// </summary>
+    public class CommandNames
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace LANNOLOR.Amelia.ProjectNodeData.Interface
+{
+    /// <summary>
+    /// Kind of model database a project uses.
+    /// </summary>
+    public enum DBTypes
+    {
+        Unknown,
+        SpatiaLite,
+        PostGIS,
+    }
+}
