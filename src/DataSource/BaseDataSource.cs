@@ -189,7 +189,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
             if (!File.Exists(filePathName)) return;
             int mUID = 0;
             IDbCommand command = null;
-            StreamReader reader = new StreamReader(File.Open(filePathName, FileMode.Open));
+            using (StreamReader reader = new StreamReader(File.Open(filePathName, FileMode.Open)))
             while (!reader.EndOfStream)
             {
                 string tableName = reader.ReadLine();
