@@ -518,7 +518,7 @@ DeletedMUID
             {
                 // Inactive rows are included here, because the filter is on the alternative and
                 // not on Active.
-                var sql = "SELECT * FROM " + typeof(T).Name + " WHERE MUID = @MUID AND altid = @altid";
+                var sql = "SELECT * FROM " + typeof(T).Name + " WHERE MUID = @MUID AND altid = @altId";
                 var items = DbConnection.Query<T>(sql, new { MUID, altId });
                 returnVal = items.FirstOrDefault();
             }
