@@ -206,7 +206,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.ScenarioMangement
             // parent.
             if (alternativeGroup.BaseAlternative.FindInChildren(name) != null)
             {
-                var errMeg = String.Format("Cannot add alternative {0} to group {1} since an alternative with that name alread exists", alternativeGroup.Name, name);
+                var errMeg = String.Format("Cannot add alternative {0} to group {1} since an alternative with that name alread exists", name, alternativeGroup.Name);
                 throw new Exception(errMeg);
             }
 
@@ -275,10 +275,11 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.ScenarioMangement
             if (_undoManager == null)
                 return;
             // Replays every table action still held in the undo buffer against the current
-            // alternatives; commands that are not IDBCommand carry no table actions and are
-            // ignored.
+            // alternatives, oldest first (the buffer lists the newest first), so the last value
+            // set reaches the child alternatives; commands that are not IDBCommand carry no table
+            // actions and are ignored.
             var cmds = _undoManager.GetUndoBufferCommands();
-            foreach (var command in cmds)
+            foreach (var command in Enumerable.Reverse(cmds))
             {
                 if (command is IDBCommand)
                 {
