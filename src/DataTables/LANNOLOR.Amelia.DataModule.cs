@@ -335,9 +335,10 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             // nondriverVarNames, so the binding loop below must walk the names in this same order.
             Dictionary<string, List<object>> muidFieldValues = this.GetMuidAndFieldsWhereOrder(nondriverVarNames, whereExpression, null, true);
 
-            // Clearing keeps index 0 of each value list from being read as a stored variable;
-            // derived values appended below then start at index 0 as the binding loop expects.
-            if (noNondriverVar) nondriverVarNames.Clear();
+            // Clearing the name and the fetched values keeps index 0 of each value list from being
+            // read as a stored variable; derived values appended below then start at index 0 as
+            // the binding loop expects.
+            if (noNondriverVar) { nondriverVarNames.Clear(); foreach (List<object> valuesI in muidFieldValues.Values) valuesI.Clear(); }
 
             // Derived variables are not stored in the database, so their values
             // are calculated separately and appended to the fetched field values.
@@ -1339,8 +1340,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                     // new field in database
                     this._dataTables.DataSourceBase.NewTableField(this._tableName, columnField, columnDataType);
 
-                    // insert to The UserDefinedDBfields.
-                    this.UserDefinedDBfields.Add(columnField, columnDataType);
+                    // insert to The UserDefinedDBfields, under the lower-case name that GetFieldInfo
+                    // gives (the list may have been read after the field was added).
+                    this.UserDefinedDBfields[columnField.ToLower()] = columnDataType;
 
                     return newColumn;
 
@@ -1407,7 +1409,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 if (removeInDb)
                 {
                     this._dataTables.DataSourceBase.DeleteTableField(this._tableName, columnField);
-                    this.UserDefinedDBfields.Remove(columnField);
+                    this.UserDefinedDBfields.Remove(columnField.ToLower());
                     ((AmlUndoRedoManager)this._dataTables.UndoRedoManager).ClearUndoRedoBuffer();
                 }
             }
