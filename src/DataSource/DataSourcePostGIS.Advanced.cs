@@ -39,6 +39,15 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
         public DataSourcePostGIS(bool readOnlyClone = false) : base(readOnlyClone) { }
 
         /// <summary>
+        /// Npgsql 8 reads no PostGIS geometry column (not even its field type, which Dapper and
+        /// GetFieldInfo ask for) without a mapping for the type.
+        /// </summary>
+        static DataSourcePostGIS()
+        {
+            NpgsqlConnection.GlobalTypeMapper.UseNetTopologySuite();
+        }
+
+        /// <summary>
         /// Determines whether the connection details from the xml file has been setup.
         /// </summary>
         /// <returns>True if setup; false otherwise</returns>
@@ -370,7 +379,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
 
         public override IDbConnection DbConnection
         {
-            get { return _dbConnection; }
+            get { return _dbConnection == null ? null : new NpgsqlNullAsDbNullConnection(_dbConnection); }
         }
 
         public string DbName
@@ -695,6 +704,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
                 // A clone gets its own session for use on other threads; it is added to the pool
                 // so that cloning the database can close and reopen it.
                 var clone = (NpgsqlConnection)((ICloneable)_dbConnection).Clone();
+                // Npgsql's clone, unlike SQLite's, starts closed.
+                clone.Open();
                 DbConnectionPool.Add(clone);
                 return clone;
             }
@@ -804,7 +815,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
         {
             // The clone gets its own cloned connection; _postgresPasswd is not copied and stays at
             // its default value.
-            return new DataSourcePostGIS(true)
+            var clone = new DataSourcePostGIS(true)
             {
                 _dbConnection = _dbConnection == null ? null : (NpgsqlConnection)((ICloneable)_dbConnection).Clone(),
                 _dbName = _dbName,
@@ -813,6 +824,10 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
                 _dbUsername = _dbUsername,
                 _dbPasswd = _dbPasswd
             };
+            // Npgsql's clone, unlike SQLite's, starts closed.
+            if (clone._dbConnection != null && _dbConnection.State == ConnectionState.Open)
+                clone._dbConnection.Open();
+            return clone;
         }
 
         /// <summary>
