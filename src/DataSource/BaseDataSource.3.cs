@@ -519,7 +519,7 @@ DeletedMUID
                 // Inactive rows are included here, because the filter is on the alternative and
                 // not on Active.
                 var sql = "SELECT * FROM " + typeof(T).Name + " WHERE MUID = @MUID AND altid = @altid";
-                var items = DbConnection.Query<T>(sql, new { MUID, altId });
+                var items = DbConnection.Query<T>(sql, new { MUID, altid = altId });
                 returnVal = items.FirstOrDefault();
             }
             finally
