@@ -175,15 +175,20 @@ namespace Tests
         [InlineData("SetMultiValues")]
         [InlineData("RenameMuid")]
         [InlineData("UpdateToNode")]
+        [InlineData("UpdateFromNode")]
         [InlineData("UpdateGeomHasFromToNode")]
         [InlineData("DuplicateRow")]
         [InlineData("MultiDeleteCascade")]
         [InlineData("SqnInsert")]
         [InlineData("SqnDelete")]
         [InlineData("UpdatePolyBasedConToNetNode")]
+        [InlineData("UpdatePolyBasedConToNetLink")]
+        [InlineData("UpdateCatchConType")]
         [InlineData("UpdatePolygonBasedGeometry")]
+        [InlineData("UpdatePolygonBasedCentroid")]
         [InlineData("MoveConnectLineSourceObj")]
         [InlineData("UpdateConnectLineLocationValueChange")]
+        [InlineData("UpdateConnectLineLocationTypeChange")]
         public void EachCommandIsRecordedUndoneAndRedone(string command)
         {
             using (var db = ModelDatabase.SpatiaLite())
@@ -223,11 +228,13 @@ namespace Tests
                         state = () => string.Join(",", nodes.GetMUIDs()) + ((msm_Link)Table(db, "msm_Link").Get("L1"))._FromNodeID;
                         break;
                     case "UpdateToNode":
+                    case "UpdateFromNode":
                     {
                         string n3 = "N3";
                         nodes.InsertByCommand(ref n3, new List<Point2D> { new Point2D(10, 10) }, null);
-                        run = () => Table(db, "msm_Link").SetValueByCommand("L1", "_ToNodeID", "N3");
-                        state = () => Table(db, "msm_Link").GetString("L1", "_ToNodeID") + Geometry(db, "msm_Link", "L1");
+                        var end = command == "UpdateToNode" ? "_ToNodeID" : "_FromNodeID";
+                        run = () => Table(db, "msm_Link").SetValueByCommand("L1", end, "N3");
+                        state = () => Table(db, "msm_Link").GetString("L1", end) + Geometry(db, "msm_Link", "L1");
                         break;
                     }
                     case "UpdateGeomHasFromToNode":
@@ -258,16 +265,26 @@ namespace Tests
                         break;
                     }
                     case "UpdatePolyBasedConToNetNode":
+                    case "UpdatePolyBasedConToNetLink":
+                    case "UpdateCatchConType":
                     case "UpdatePolygonBasedGeometry":
+                    case "UpdatePolygonBasedCentroid":
                     {
                         string catchment = "CA", connection = "CC";
+                        var connections = Table(db, "msm_CatchCon");
                         Table(db, "msm_Catchment").InsertByCommand(ref catchment, new List<Point2D> { new Point2D(20, 20), new Point2D(30, 20), new Point2D(30, 30), new Point2D(20, 30), new Point2D(20, 20) }, null);
-                        Table(db, "msm_CatchCon").InsertByCommand(ref connection, new List<Point2D> { new Point2D(25, 25), new Point2D(0, 0) }, new Dictionary<string, object> { { "CatchID", catchment }, { "NodeID", "N1" }, { "TypeNo", 1 } });
+                        connections.InsertByCommand(ref connection, new List<Point2D> { new Point2D(25, 25), new Point2D(0, 0) }, new Dictionary<string, object> { { "CatchID", catchment }, { "NodeID", "N1" }, { "LinkID", "L1" }, { "TypeNo", command == "UpdatePolyBasedConToNetLink" ? 2 : 1 } });
                         if (command == "UpdatePolyBasedConToNetNode")
-                            run = () => Table(db, "msm_CatchCon").SetValueByCommand("CC", "NodeID", "N2");
-                        else
+                            run = () => connections.SetValueByCommand("CC", "NodeID", "N2");
+                        else if (command == "UpdatePolyBasedConToNetLink")
+                            run = () => connections.SetValueByCommand("CC", "LinkID", "L1");
+                        else if (command == "UpdateCatchConType")
+                            run = () => connections.SetValueByCommand("CC", "TypeNo", "2");
+                        else if (command == "UpdatePolygonBasedGeometry")
                             run = () => ((MsmCatchmentTable)Table(db, "msm_Catchment")).UpdateGeomByCommand("CA", new List<Point2D> { new Point2D(40, 40), new Point2D(50, 40), new Point2D(50, 50), new Point2D(40, 50), new Point2D(40, 40) });
-                        state = () => Geometry(db, "msm_CatchCon", "CC");
+                        else
+                            run = () => Table(db, "msm_Catchment").SetValueByCommand("CA", "GeomX", "35");
+                        state = () => Geometry(db, "msm_CatchCon", "CC") + connections.GetInt("CC", "TypeNo");
                         break;
                     }
                     default:
@@ -277,9 +294,11 @@ namespace Tests
                         Table(db, "m_StationCon").InsertByCommand(ref connection, new List<Point2D> { new Point2D(3, 3), new Point2D(0, 0) }, new Dictionary<string, object> { { "StationId", station }, { "LocationId", "N1" } });
                         if (command == "MoveConnectLineSourceObj")
                             run = () => Table(db, "m_Station").SetValueByCommand("S1", "GeomX", "4");
-                        else
+                        else if (command == "UpdateConnectLineLocationValueChange")
                             run = () => Table(db, "m_Station").SetValueByCommand("S1", "LocationID", "N2");
-                        state = () => Geometry(db, "m_StationCon", "SC1");
+                        else
+                            run = () => Table(db, "m_Station").SetValueByCommand("S1", "LocationType", "2");
+                        state = () => (Table(db, "m_StationCon").IsMUIDExist("SC1") ? Geometry(db, "m_StationCon", "SC1") : "none") + Table(db, "m_Station").GetInt("S1", "LocationType");
                         break;
                     }
                 }
