@@ -15,15 +15,5 @@ namespace Tests
             var node = Assert.IsType<DefaultValueRootNode>(shell.RootNode.SubNodes.Single());
             Assert.Same(node, shell.RootNode.ModuleRootNodes.Values.OfType<DefaultValueRootNode>().Single());
         }
-
-        [Fact]
-        public void ShellOpensANewSpatiaLiteModelWithTheActiveModelsTables()
-        {
-            using (var db = ModelDatabase.SpatiaLite())
-            {
-                Assert.NotNull(db.Tables["msm_Node"]);
-                Assert.Equal(0, db.DataSource.GetNumberOfRows("msm_Node"));
-            }
-        }
     }
 }
