@@ -525,8 +525,6 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
                 for (double q = withinDist/initStepDivisor; q <= withinDist; q *= 2)
                 {
                     query = "SELECT MUID FROM " + tableName + generalWhere + string.Format("{0})", q) + continueQueryWhere;
-                    // The reader opened in the previous round is not closed before the next query;
-                    // only the finally block releases it.
                     ExecuteSqlReader(query);
                     // The first ring that contains any match gives the answer, so later rings are
                     // never queried.
@@ -535,6 +533,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
                         nearestMuid = GetString(0);
                         break;
                     }
+                    CloseSqlReader();
                 }
             }
             finally

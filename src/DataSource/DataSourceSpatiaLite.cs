@@ -379,8 +379,6 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
                         CultureInfo.InvariantCulture,
                         "{0}({1}<={2}) ORDER BY {1} LIMIT 1", sqlBase, distanceFunction, r);
 
-                    // Each pass opens a new reader on the same connection while the previous one
-                    // is never closed in between.
                     this.ExecuteSqlReader(q);
 
                     if ( this.Read() )
@@ -389,6 +387,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
                         res = this.GetString(0);
                         break;
                     }
+                    this.CloseSqlReader();
                 }
             }
             finally
