@@ -196,14 +196,14 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
 
             //Generate the list segment to connect nodes
             List<EdgeInShortestPath> resultList = new List<EdgeInShortestPath>();
-            // Each path runs from the later node back to the earlier one, so for nodes [A, B, C]
-            // the searches are B to A, then C to B. Fewer than two nodes gives an empty list, and
-            // a pair with no path adds nothing.
+            // Each path runs from the earlier node to the later one, so for nodes [A, B, C] the
+            // searches are A to B, then B to C. Fewer than two nodes gives an empty list, and a
+            // pair with no path adds nothing.
             for (int iNode = 1; iNode < nodeMUIDs.Count; iNode++)
             {
                 // Segments are appended in input order with no removal of shared edges, so the
                 // result is a concatenation of the separate pair searches.
-                List<EdgeInShortestPath> segment = shP.ShortestPath(nodeMUIDs[iNode], nodeMUIDs[iNode - 1], linksWithDetails);
+                List<EdgeInShortestPath> segment = shP.ShortestPath(nodeMUIDs[iNode - 1], nodeMUIDs[iNode], linksWithDetails);
                 if (segment != null)
                     resultList.AddRange(segment);
             }
