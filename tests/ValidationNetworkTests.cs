@@ -1,11 +1,10 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
-using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Threading.Tasks;
-using System.Windows.Forms;
 using LANNOLOR.Amelia.DataModule.Interface.DataType;
 using LANNOLOR.Amelia.DataModule.Interface.Services;
 using LANNOLOR.Amelia.DataModule.Services.DataTables;
@@ -30,33 +29,24 @@ namespace Tests
         [Fact]
         public void AsyncValidationReportsALinkWhoseFromNodeDoesNotExistAndNotAGoodOne()
         {
-            OnUiThread(() =>
+            using (var db = ModelDatabase.SpatiaLite())
             {
-                using (var db = ModelDatabase.SpatiaLite())
-                {
-                    var links = BuildNetwork(db);
-                    // Written past the commands, so only the validation run can report it.
-                    Assert.True(links.SetValue("L2", "_FromNodeID", "NX"));
-                    var listener = db.Shell.RootWorkItem.BuildNew<ValidationListener>();
+                var links = BuildNetwork(db);
+                // Written past the commands, so only the validation run can report it.
+                Assert.True(links.SetValue("L2", "_FromNodeID", "NX"));
+                var listener = db.Shell.RootWorkItem.BuildNew<ValidationListener>();
 
-                    db.Tables.AsyncValidateDataTables();
-                    var clock = Stopwatch.StartNew();
-                    while (listener.Invalid == null && clock.Elapsed < TimeSpan.FromSeconds(30))
-                    {
-                        Application.DoEvents();
-                        Thread.Sleep(5);
-                    }
+                UiThread.Run(() => db.Tables.AsyncValidateDataTables(), () => listener.Invalid != null);
 
-                    Assert.NotNull(listener.Invalid);
-                    Assert.Equal(Thread.CurrentThread.ManagedThreadId, listener.ThreadId);
-                    Assert.Contains(links, listener.Invalid);
-                    Assert.Contains(links, db.Tables.GetTableHasValidationErrors());
-                    Assert.Equal(new[] { "_FromNodeID" }, links.ValidationInfo["L2"].Keys);
-                    Assert.False(links.ValidationInfo.ContainsKey("L1"));
-                    Assert.False(((DataTableContainer)db.Tables).IsReadOnly);
-                    Assert.Equal(2, listener.StatusMessages.Count);
-                }
-            });
+                Assert.NotNull(listener.Invalid);
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, listener.ThreadId);
+                Assert.Contains(links, listener.Invalid);
+                Assert.Contains(links, db.Tables.GetTableHasValidationErrors());
+                Assert.Equal(new[] { "_FromNodeID" }, links.ValidationInfo["L2"].Keys);
+                Assert.False(links.ValidationInfo.ContainsKey("L1"));
+                Assert.False(((DataTableContainer)db.Tables).IsReadOnly);
+                Assert.Equal(2, listener.StatusMessages.Count);
+            }
         }
 
         [Fact]
@@ -87,19 +77,19 @@ namespace Tests
             using (var db = ModelDatabase.SpatiaLite())
             {
                 var links = BuildNetwork(db);
-                var nodes = db.Tables["msm_Node"];
-                nodes.SetValue("N1", "InvertLevel", "10");
-                nodes.SetValue("N2", "InvertLevel", "5");
-                links.SetValue("L1", "UpLevel", upLevel.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                var nodes = (BaseMuTable)db.Tables["msm_Node"];
+                nodes.SetValue("N1", "InvertLevel", (double?)10);
+                nodes.SetValue("N2", "InvertLevel", (double?)5);
+                links.SetValue("L1", "UpLevel", (double?)upLevel);
 
                 if (wholeTable)
                 {
-                    links.SetValue("L1", "DwLevel", dwLevel.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    links.SetValue("L1", "DwLevel", (double?)dwLevel);
                     links.ValidatingWholeTable();
                 }
                 else
                 {
-                    links.SetValueByCommand("L1", "DwLevel", dwLevel.ToString(System.Globalization.CultureInfo.InvariantCulture));
+                    links.SetValueByCommand("L1", "DwLevel", dwLevel.ToString(System.Globalization.CultureInfo.CurrentCulture));
                 }
 
                 var reported = links.ValidationInfo.ContainsKey("L1") ? string.Join(",", links.ValidationInfo["L1"].Keys) : "";
@@ -392,29 +382,40 @@ namespace Tests
         }
 
         /// <summary>
-        /// Runs the body on an STA thread with a Windows Forms synchronization context, as the
-        /// program's UI thread has.
+        /// Stands for the program's UI thread: the current thread with a synchronization context
+        /// whose posted work runs on this thread while <see cref="Run"/> waits.
         /// </summary>
-        private static void OnUiThread(Action body)
+        private sealed class UiThread : SynchronizationContext
         {
-            ExceptionDispatchInfo error = null;
-            var thread = new Thread(() =>
+            private readonly BlockingCollection<Tuple<SendOrPostCallback, object>> _posted = new BlockingCollection<Tuple<SendOrPostCallback, object>>();
+
+            public override void Post(SendOrPostCallback d, object state)
             {
-                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                _posted.Add(Tuple.Create(d, state));
+            }
+
+            /// <summary>Calls start in this context, then runs posted work until done (30 s at most).</summary>
+            public static void Run(Action start, Func<bool> done)
+            {
+                var previous = Current;
+                var context = new UiThread();
+                SetSynchronizationContext(context);
                 try
                 {
-                    body();
+                    start();
+                    var clock = Stopwatch.StartNew();
+                    Tuple<SendOrPostCallback, object> work;
+                    while (!done() && clock.Elapsed < TimeSpan.FromSeconds(30))
+                    {
+                        if (context._posted.TryTake(out work, 10))
+                            work.Item1(work.Item2);
+                    }
                 }
-                catch (Exception e)
+                finally
                 {
-                    error = ExceptionDispatchInfo.Capture(e);
+                    SetSynchronizationContext(previous);
                 }
-            });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            thread.Join();
-            if (error != null)
-                error.Throw();
+            }
         }
 
         public class ValidationListener
