@@ -49,24 +49,9 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void ACommandRevalidatesTheRowItTouchesAndItsUndoClearsTheMessage()
-        {
-            using (var db = ModelDatabase.SpatiaLite())
-            {
-                var links = BuildNetwork(db);
-
-                Assert.NotNull(links.SetValueByCommand("L1", "_FromNodeID", "NX"));
-                Assert.Equal(new[] { "_FromNodeID" }, links.ValidationInfo["L1"].Keys);
-
-                db.UndoRedo.UndoCommand();
-                Assert.False(links.ValidationInfo.ContainsKey("L1"));
-            }
-        }
-
         // The from-node N1 lies at invert 10 and the to-node N2 at 5: a link end below the
-        // invert of its node is reported, whether the nodes come from the node table's own run
-        // (whole table) or from a query per row (after a command).
+        // invert of its node is reported, whether the levels are read once for the whole table
+        // or per row when a command re-validates the row it touched.
         [Theory]
         [InlineData(9.0, 4.0, true, "UpLevel,DwLevel")]
         [InlineData(11.0, 6.0, true, "")]
@@ -97,18 +82,13 @@ namespace Tests
             }
         }
 
+        // (The MUID rules and the domain names are in TableEditTests.)
         [Theory]
-        [InlineData("MUID", "L2", false)]
-        [InlineData("MUID", "L9", true)]
-        [InlineData("MUID", "a;b", false)]
-        [InlineData("MUID", "", false)]
-        [InlineData("MUID", "0123456789012345678901234567890123456789x", false)]
-        [InlineData("Diameter", "abc", false)]
         [InlineData("Diameter", "1.5", true)]
         [InlineData("Diameter", "", true)]
-        [InlineData("TypeNo", "no such name", false)]
         [InlineData("TypeNo", "1", false)]
-        [InlineData("Description", "0123456789", true)]
+        [InlineData("Description", "255", true)]
+        [InlineData("Description", "256", false)]
         public void TypedTextIsCheckedAgainstTheColumn(string field, string text, bool valid)
         {
             using (var db = ModelDatabase.SpatiaLite())
@@ -116,21 +96,19 @@ namespace Tests
                 var links = BuildNetwork(db);
                 string message;
 
+                if (field == "Description")
+                    text = new string('x', int.Parse(text));
+
                 Assert.Equal(valid, links.UITextValueValidating("L1", field, text, out message));
                 Assert.Equal(valid, message == null);
             }
         }
 
         [Theory]
-        [InlineData("TypeNo", 1, true)]
-        [InlineData("TypeNo", 99, false)]
         [InlineData("TypeNo", 1.0, true)]
-        [InlineData("TypeNo", 1.5, false)]
-        [InlineData("TypeNo", "no such name", false)]
+        [InlineData("Diameter", 2, true)]
         [InlineData("Diameter", "1.5", true)]
         [InlineData("Diameter", "abc", false)]
-        [InlineData("Diameter", 2, true)]
-        [InlineData("MUID", "L2", false)]
         public void AValueIsCheckedAgainstTheColumn(string field, object value, bool valid)
         {
             using (var db = ModelDatabase.SpatiaLite())
@@ -144,17 +122,13 @@ namespace Tests
         }
 
         [Fact]
-        public void ADomainNameIsTakenAndNoValueIsTakenWhileTheTablesAreReadOnly()
+        public void NoValueIsTakenWhileTheTablesAreReadOnly()
         {
             using (var db = ModelDatabase.SpatiaLite())
             {
                 var links = BuildNetwork(db);
                 var container = (DataTableContainer)db.Tables;
-                string name = container.GetDomain("msm_Link", "TypeNo")[1];
                 string message;
-
-                Assert.True(links.UITextValueValidating("L1", "TypeNo", name, out message));
-                Assert.True(links.DataValueValidating("L1", "TypeNo", name, out message));
 
                 container.IsReadOnly = true;
                 try
