@@ -85,6 +85,7 @@ namespace Tests
             cloned.CloseDatabase();
 
             var readOnly = (BaseDataSource)ds.ReadOnlyClone();
+            Assert.Equal(ModelDatabase.Srid, readOnly.SRID);
             Assert.Equal(81, readOnly.GetNumberOfRows("m_StatusCode"));
             readOnly.CloseDatabase();
 

@@ -54,6 +54,11 @@ namespace Tests
 
                 Assert.Equal("1", nodes.GetDefaultValue("TypeNo"));
                 Assert.Equal(1, ((msm_Node)nodes.CreateRowData()).TypeNo);
+
+                // The recorded default is replayed when the scenario is switched.
+                db.UndoRedo.RedoCommand();
+                db.DataSource.ScenarioManager.ActivateScenario(db.DataSource.ScenarioManagerNotInterface.ActiveScenario.Id);
+                Assert.Equal("2", nodes.GetDefaultValue("TypeNo"));
             }
         }
 

@@ -109,7 +109,9 @@ namespace Tests
         {
             var shell = Shell.Start();
 
-            Assert.IsType<ImportFromMDB>(shell.RootWorkItem.Services.Get<IImportFromMDB>());
+            var import = shell.RootWorkItem.Services.Get<IImportFromMDB>();
+            Assert.IsType<ImportFromMDB>(import);
+            import.statusEvent += (sender, e) => { };
         }
     }
 }

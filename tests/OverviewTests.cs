@@ -60,14 +60,15 @@ namespace Tests
             {
                 AddNode(db, "N1", 0, 0);
                 AddNode(db, "N2", 100, 0);
-                AddNode(db, "N3", 200, 0);
+                AddNode(db, "N3", 200, 2);
+                // L2 is bent 1.15 degrees from L1: their angles are 358.85 and 0.
                 AddLink(db, "L1", "N1", "N2", 0, 0, 100, 0);
-                AddLink(db, "L2", "N2", "N3", 100, 0, 200, 0);
-                AddLink(db, "L3", "N3", null, 200, 0, 200, 1);
+                AddLink(db, "L2", "N2", "N3", 100, 0, 200, 2);
+                AddLink(db, "L3", "N3", null, 200, 2, 200, 3);
 
                 db.DataSource.CreateOverview(10);
 
-                Assert.Equal(new[] { "L1_merged LINESTRING(200 0, 0 0)" }, Strings(db, "SELECT MUID || ' ' || AsText(geometry) FROM overviewGeometry WHERE Active = 1"));
+                Assert.Equal(new[] { "L1_merged LINESTRING(200 2, 0 0)" }, Strings(db, "SELECT MUID || ' ' || AsText(geometry) FROM overviewGeometry WHERE Active = 1"));
             }
         }
 
@@ -89,10 +90,12 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void QuadTreeSplitsTheCellsThatHoldMoreFeaturesThanThePageSize()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void QuadTreeSplitsTheCellsThatHoldMoreFeaturesThanThePageSize(bool postGIS)
         {
-            using (var db = ModelDatabase.SpatiaLite())
+            using (var db = postGIS ? ModelDatabase.PostGIS() : ModelDatabase.SpatiaLite())
             {
                 AddNode(db, "N1", 10, 10);
                 AddNode(db, "N2", 80, 80);

@@ -99,6 +99,7 @@ namespace Tests
             {
                 var configuration = (MConfigurationTable)db.Tables["m_Configuration"];
 
+                Assert.Equal(MUSimulationOption.HD, configuration.GetRunSimOption());
                 configuration.RunHD();
                 configuration.RunRR();
 

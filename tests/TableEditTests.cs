@@ -160,6 +160,8 @@ namespace Tests
                 Assert.False(Table(db, "msm_Node").IsMUIDExist("N1"));
                 Assert.False(Table(db, "m_StationCon").IsMUIDExist("SC1"));
                 Assert.Equal(6, StoredHistory(db));
+                // A MUID that is no longer there is deleted as nothing.
+                Assert.NotNull(Table(db, "msm_Node").DeleteByCommand("N1"));
             }
         }
 

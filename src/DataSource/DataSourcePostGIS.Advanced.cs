@@ -637,7 +637,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
         public override int ExecuteSqlNonQueryEx(object connection, string sql, Dictionary<string, object> cmdParams = null)
         {
             int records = 0;
-            var sqlConnection = connection as NpgsqlConnection;
+            var sqlConnection = connection as NpgsqlConnection ?? (connection as NpgsqlNullAsDbNullConnection)?.InnerConnection;
             if (sqlConnection != null)
             {
                 using (var command = new NpgsqlCommand(sql, sqlConnection))
@@ -721,7 +721,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
         public override object ExecuteSqlReaderEx(object connection, string sql, Dictionary<string, object> cmdParams = null)
         {
             System.Data.Common.DbDataReader reader = null;
-            var sqlConnection = connection as NpgsqlConnection;
+            var sqlConnection = connection as NpgsqlConnection ?? (connection as NpgsqlNullAsDbNullConnection)?.InnerConnection;
             if (sqlConnection != null)
             {
                 using (var command = new NpgsqlCommand(sql, sqlConnection))
@@ -738,7 +738,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
                     }
 
                     // The caller must dispose the reader; null is returned if the connection is
-                    // not an NpgsqlConnection.
+                    // not an Npgsql connection.
                     reader = command.ExecuteReader();
                 }
             }
@@ -821,7 +821,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
                 _dbServer = _dbServer,
                 _dbPort = _dbPort,
                 _dbUsername = _dbUsername,
-                _dbPasswd = _dbPasswd
+                _dbPasswd = _dbPasswd,
+                _SRID = _SRID
             };
             // Npgsql's clone, unlike SQLite's, starts closed.
             if (clone._dbConnection != null && _dbConnection.State == ConnectionState.Open)

@@ -20,6 +20,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
             GC.SuppressFinalize(this);
         }
 
+        public NpgsqlConnection InnerConnection { get { return _connection; } }
+
         public override string ConnectionString
         {
             get { return _connection.ConnectionString; }

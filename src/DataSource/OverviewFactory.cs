@@ -269,9 +269,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
                 double otherAngle = GetAngleOfLine(linkLine);
 
                 //
-                // Merge if this link and found link have the same angle or the angle at the south plane where they point in the opposite directon
+                // Merge if this link and found link have the same angle (also across 0/360) or the angle at the south plane where they point in the opposite directon
                 //
-                if (System.Math.Abs(angle - otherAngle) < AngleCutoff || (System.Math.Abs(angle - otherAngle) > 180 - AngleCutoff && System.Math.Abs(angle - otherAngle) < 180 + AngleCutoff))
+                if (System.Math.Abs(angle - otherAngle) < AngleCutoff || System.Math.Abs(angle - otherAngle) > 360 - AngleCutoff || (System.Math.Abs(angle - otherAngle) > 180 - AngleCutoff && System.Math.Abs(angle - otherAngle) < 180 + AngleCutoff))
                 {
                     // A neighbour that was already emitted under its own MUID is replaced by this
                     // merged line. An entry stored under a "_merged" key is not found by this

@@ -286,9 +286,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
         public MUSimulationOption GetRunSimOption()
         {
             var config = (m_Configuration)Get("RunEngineMode");
-           // An unset ValueInt falls back to 1, hydraulics only. A missing RunEngineMode row
-           // leaves config null and throws before this point.
-           int valueInt =  config.ValueInt.GetValueOrDefault(1);
+           // An unset ValueInt or a missing RunEngineMode row falls back to 1, hydraulics only.
+           int valueInt =  (config?.ValueInt).GetValueOrDefault(1);
             return (MUSimulationOption)valueInt;
         }
 

@@ -276,12 +276,12 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.ScenarioMangement
                 return;
             // Replays every table action still held in the undo buffer against the current
             // alternatives, oldest first (the buffer lists the newest first), so the last value
-            // set reaches the child alternatives; commands that are not IDBCommand carry no table
-            // actions and are ignored.
+            // set reaches the child alternatives; commands that are not IDBCommand, or carry no
+            // table actions (an in-memory group), are ignored.
             var cmds = _undoManager.GetUndoBufferCommands();
             foreach (var command in Enumerable.Reverse(cmds))
             {
-                if (command is IDBCommand)
+                if (command is IDBCommand && ((IDBCommand)command).TableActionMuids != null)
                 {
                     var dbCommand = (IDBCommand)command;
                     foreach (var pair in dbCommand.TableActionMuids)

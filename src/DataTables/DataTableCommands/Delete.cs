@@ -60,8 +60,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables.DataTableCommands
             }
 
             // The dependents to re-validate are computed once, before the delete, while the
-            // references can still be queried.
-            if (_relevantTableFieldsToValidate != null && _relevantTableMuidsToValidate == null)
+            // references can still be queried; a muid that is not found has none.
+            if (MsmData != null && _relevantTableFieldsToValidate != null && _relevantTableMuidsToValidate == null)
             {
                 _AllMuidsNeedToValidate();
             }

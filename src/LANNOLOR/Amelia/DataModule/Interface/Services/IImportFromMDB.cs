@@ -1,3 +1,6 @@
+using System;
+using LANNOLOR.Amelia.Infrastructure.Interface;
+
 namespace LANNOLOR.Amelia.DataModule.Interface.Services
 {
     /// <summary>
@@ -6,5 +9,7 @@ namespace LANNOLOR.Amelia.DataModule.Interface.Services
     public interface IImportFromMDB
     {
         bool Import(IDataSource dataSource, string fileName);
+
+        event EventHandler<StatusInfoEventArgs> statusEvent;
     }
 }
