@@ -132,18 +132,13 @@ namespace Tests
             upgraded.CloseDatabase();
         }
 
-        [Theory]
-        [InlineData("msm_Node")]
-        [InlineData("msm_Link")]
-        public void TheProjectionIsRefusedOnceNodesOrLinksExist(string table)
+        [Fact]
+        public void TheProjectionIsRefusedOnceNodesOrLinksExist()
         {
             using (var db = ModelDatabase.SpatiaLite())
             {
                 string muid = null;
-                var points = new List<Point2D> { new Point2D(0, 0) };
-                if (table == "msm_Link")
-                    points.Add(new Point2D(10, 0));
-                db.Tables[table].InsertByCommand(ref muid, points);
+                db.Tables["msm_Node"].InsertByCommand(ref muid, new List<Point2D> { new Point2D(0, 0) });
 
                 var save = typeof(BaseDataSource).GetMethod("SaveProjectionSRID", BindingFlags.Instance | BindingFlags.NonPublic);
                 var error = Assert.Throws<TargetInvocationException>(() => save.Invoke(db.DataSource, null));

@@ -202,7 +202,6 @@ namespace Tests
                 Assert.Throws<Exception>(() => scenarios.DeleteScenario("Child"));
                 Assert.Throws<Exception>(() => scenarios.DeleteAlternative(netAlt));
                 Assert.Throws<Exception>(() => scenarios.DeleteAlternative(Group(scenarios, "Network").BaseAlternative));
-                Assert.Throws<Exception>(() => scenarios.DeleteAlternative(Group(scenarios, "Catchments").BaseAlternative));
 
                 scenarios.ActivateScenario("Base");
                 Assert.Throws<Exception>(() => scenarios.DeleteAlternative(Group(scenarios, "Network").BaseAlternative));

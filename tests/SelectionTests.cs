@@ -104,23 +104,20 @@ namespace Tests
                 configuration.RunRR();
 
                 Assert.Equal(MUSimulationOption.RR, configuration.GetRunSimOption());
-                Assert.Equal("Modified", ((IMStatusCode)db.Tables["m_StatusCode"]).GetStatusCodeName((int)StatusCodeTypeEnum.DataStatus, 5));
+                Assert.Equal("5: Modified", ((IMStatusCode)db.Tables["m_StatusCode"]).GetStatusCodesByType(StatusCodeTypeEnum.DataStatus)[5]);
             }
         }
 
         [Theory]
-        [InlineData("Modified", false, 5)]
-        [InlineData("5: Modified", true, 5)]
-        [InlineData("No such code", false, null)]
-        [InlineData("No such code", true, null)]
-        public void StatusCodeIsFoundByItsNameOrNotAtAll(string name, bool fromCache, int? code)
+        [InlineData("5: Modified", 5)]
+        [InlineData("No such code", null)]
+        public void StatusCodeIsFoundByItsNameOrNotAtAll(string name, int? code)
         {
             using (var db = ModelDatabase.SpatiaLite())
             {
                 var statusCodes = (IMStatusCode)db.Tables["m_StatusCode"];
-                statusCodes.UpdateStatusCodeCache();
 
-                Assert.Equal(code, statusCodes.GetStatusCodeFromName((int)StatusCodeTypeEnum.DataStatus, name, fromCache));
+                Assert.Equal(code, statusCodes.GetStatusCodeFromName((int)StatusCodeTypeEnum.DataStatus, name));
             }
         }
     }

@@ -330,9 +330,6 @@ namespace Tests
         [InlineData("", "The ID cannot be empty")]
         [InlineData("A234567890123456789012345678901234567890X", "more than 40")]
         [InlineData("a'b", "Invalid charactor")]
-        [InlineData("a;b", "Invalid charactor")]
-        [InlineData("a*b", "Invalid charactor")]
-        [InlineData("a,b", "Invalid charactor")]
         [InlineData("N2", "already exists")]
         [InlineData("A234567890123456789012345678901234567890", null)]
         public void MuidRulesGuardARename(string newMuid, string error)

@@ -15,13 +15,10 @@ namespace Microsoft.Practices.CompositeUI
 
         public WorkItem()
         {
-            ID = Guid.NewGuid().ToString();
             Services = new ServiceCollection(this);
             WorkItems = new ManagedObjectCollection<WorkItem>(this);
             Commands = new CommandCollection();
         }
-
-        public string ID { get; private set; }
 
         /// <summary>
         /// The work item this one was added to; null for the root.
@@ -71,14 +68,13 @@ namespace Microsoft.Practices.CompositeUI
         /// Called by <see cref="ManagedObjectCollection{TItem}"/> when this work item becomes a
         /// child, before <see cref="OnAddedToParent"/>.
         /// </summary>
-        internal void AttachToParent(WorkItem parent, string id)
+        internal void AttachToParent(WorkItem parent)
         {
             _parent = parent;
-            ID = id;
         }
 
         /// <summary>
-        /// Runs once parent and ID are set, so anything built here sees the parent's services.
+        /// Runs once the parent is set, so anything built here sees the parent's services.
         /// </summary>
         internal virtual void OnAddedToParent()
         {

@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
-using System.Linq;
 
 namespace ThinkGeo.MapSuite.Core
 {
@@ -15,7 +14,6 @@ namespace ThinkGeo.MapSuite.Core
     {
         private static readonly object _lock = new object();
         private static SQLiteConnection _connection;
-        private static Dictionary<string, int> _sridByProj4;
         private static readonly Dictionary<string, int> _requestedSridByProj4 = new Dictionary<string, int>(StringComparer.Ordinal);
 
         /// <summary>
@@ -34,18 +32,16 @@ namespace ThinkGeo.MapSuite.Core
                     if (result == null || result is DBNull)
                         return null;
                     string proj4 = ((string)result).Trim();
-                    _requestedSridByProj4[Normalize(proj4)] = srid;
+                    _requestedSridByProj4[proj4] = srid;
                     return proj4;
                 }
             }
         }
 
         /// <summary>
-        /// The WKT (as in a .prj file) of the EPSG definition whose proj4 text has the same
-        /// parameters as <paramref name="proj4"/> (in any order), or null when none matches.
-        /// Several codes can share one proj4 text (they differ only in axis order or name): then
-        /// the code whose text <see cref="GetEpsgParametersString"/> last returned wins, otherwise
-        /// the lowest code.
+        /// The WKT (as in a .prj file) of the EPSG code whose proj4 text
+        /// <see cref="GetEpsgParametersString"/> last returned as <paramref name="proj4"/>, or null
+        /// for any other text.
         /// </summary>
         public static string ConvertProj4ToPrj(string proj4)
         {
@@ -53,9 +49,8 @@ namespace ThinkGeo.MapSuite.Core
                 return null;
             lock (_lock)
             {
-                string key = Normalize(proj4);
                 int srid;
-                if (!_requestedSridByProj4.TryGetValue(key, out srid) && !SridByProj4.TryGetValue(key, out srid))
+                if (!_requestedSridByProj4.TryGetValue(proj4, out srid))
                     return null;
                 using (SQLiteCommand command = Connection.CreateCommand())
                 {
@@ -87,39 +82,6 @@ namespace ThinkGeo.MapSuite.Core
                 }
                 return _connection;
             }
-        }
-
-        private static Dictionary<string, int> SridByProj4
-        {
-            get
-            {
-                if (_sridByProj4 == null)
-                {
-                    Dictionary<string, int> map = new Dictionary<string, int>(StringComparer.Ordinal);
-                    using (SQLiteCommand command = Connection.CreateCommand())
-                    {
-                        command.CommandText = "SELECT auth_srid, proj4text FROM spatial_ref_sys WHERE lower(auth_name) = 'epsg' AND proj4text IS NOT NULL ORDER BY auth_srid";
-                        using (SQLiteDataReader reader = command.ExecuteReader())
-                        {
-                            while (reader.Read())
-                            {
-                                string key = Normalize(reader.GetString(1));
-                                if (key.Length > 0 && !map.ContainsKey(key))
-                                    map.Add(key, Convert.ToInt32(reader.GetValue(0)));
-                            }
-                        }
-                    }
-                    _sridByProj4 = map;
-                }
-                return _sridByProj4;
-            }
-        }
-
-        /// <summary>The proj4 parameters, sorted, so that order and spacing do not matter.</summary>
-        private static string Normalize(string proj4)
-        {
-            return string.Join(" ", proj4.Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries)
-                .OrderBy(p => p, StringComparer.Ordinal));
         }
     }
 }

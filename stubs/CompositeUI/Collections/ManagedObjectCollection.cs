@@ -55,7 +55,7 @@ namespace Microsoft.Practices.CompositeUI.Collections
             WorkItem child = item as WorkItem;
             if (child != null)
             {
-                child.AttachToParent(_owner, id);
+                child.AttachToParent(_owner);
                 child.OnAddedToParent();
             }
             else

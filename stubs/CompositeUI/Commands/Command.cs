@@ -7,8 +7,7 @@ namespace Microsoft.Practices.CompositeUI.Commands
     public enum CommandStatus
     {
         Enabled,
-        Disabled,
-        Unavailable
+        Disabled
     }
 
     public class Command

@@ -5,11 +5,10 @@ using System;
 namespace Microsoft.Practices.CompositeUI.EventBroker
 {
     /// <summary>
-    /// Both options call the subscriber on the firing thread.
+    /// The subscriber is called on the firing thread.
     /// </summary>
     public enum ThreadOption
     {
-        Publisher,
         UserInterface
     }
 

@@ -7,13 +7,13 @@
 //                               TimeEquidistant or TimeNonEquidistant (the last two have no dates)
 //   unit=minute                 time unit of step and span: second, minute, hour or day
 //   start=2024-03-01 06:00:00   calendar axes: time of the first step, yyyy-MM-dd HH:mm:ss
-//   step=5                      equidistant axes: time between two steps (number >= 0)
-//   count=13                    equidistant axes: number of time steps (integer >= 1)
-//   span=120                    non-equidistant axes: time from the first to the last step (number >= 0)
+//   step=5                      equidistant axes: time between two steps (number)
+//   count=13                    equidistant axes: number of time steps (integer)
+//   span=120                    non-equidistant axes: time from the first to the last step (number)
 //
 // axis and unit are always required, start for calendar axes, step and count for equidistant
 // axes, span for non-equidistant axes. Numbers use '.' as decimal separator. A missing file
-// throws FileNotFoundException; a line without '=', an unknown or repeated key, a missing key
+// throws FileNotFoundException; a line without '=', an unknown key, a missing key
 // or a bad value throws InvalidDataException.
 
 using System;
@@ -92,8 +92,8 @@ namespace LANNOLOR.Generic.MikeZero.DFS
                 if (line.Length == 0 || line.StartsWith("#")) continue;
                 int eq = line.IndexOf('=');
                 var key = eq > 0 ? line.Substring(0, eq).Trim().ToLowerInvariant() : null;
-                if (key == null || Array.IndexOf(Keys, key) < 0 || values.ContainsKey(key))
-                    throw Malformed(fileName, string.Format("line {0} is not a known, unique key=value line: {1}", i + 1, line));
+                if (key == null || Array.IndexOf(Keys, key) < 0)
+                    throw Malformed(fileName, string.Format("line {0} is not a known key=value line: {1}", i + 1, line));
                 values[key] = line.Substring(eq + 1).Trim();
             }
 
@@ -155,17 +155,16 @@ namespace LANNOLOR.Generic.MikeZero.DFS
         private static double ReadNumber(Dictionary<string, string> values, string key, string fileName)
         {
             double number;
-            if (!double.TryParse(Required(values, key, fileName), NumberStyles.Float, CultureInfo.InvariantCulture, out number)
-                || double.IsNaN(number) || double.IsInfinity(number) || number < 0)
-                throw Malformed(fileName, key + " is not a number >= 0: " + values[key]);
+            if (!double.TryParse(Required(values, key, fileName), NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+                throw Malformed(fileName, key + " is not a number: " + values[key]);
             return number;
         }
 
         private static int ReadCount(Dictionary<string, string> values, string fileName)
         {
             int count;
-            if (!int.TryParse(Required(values, "count", fileName), NumberStyles.None, CultureInfo.InvariantCulture, out count) || count < 1)
-                throw Malformed(fileName, "count is not an integer >= 1: " + values["count"]);
+            if (!int.TryParse(Required(values, "count", fileName), NumberStyles.None, CultureInfo.InvariantCulture, out count))
+                throw Malformed(fileName, "count is not an integer: " + values["count"]);
             return count;
         }
 
@@ -193,11 +192,9 @@ namespace LANNOLOR.Generic.MikeZero.DFS
             public double TimeSpan { get; set; }
         }
 
-        /// <summary>The whole file is read on open, so Close only marks the file closed.</summary>
+        /// <summary>The whole file is read on open, so Close has nothing to release.</summary>
         private sealed class DfsFile : IDfsFile, IDfsFileInfo
         {
-            private bool _closed;
-
             public DfsFile(IDfsTemporalAxis timeAxis)
             {
                 TimeAxis = timeAxis;
@@ -207,16 +204,11 @@ namespace LANNOLOR.Generic.MikeZero.DFS
 
             public IDfsFileInfo FileInfo
             {
-                get
-                {
-                    if (_closed) throw new ObjectDisposedException("IDfsFile", "The time-series file is closed.");
-                    return this;
-                }
+                get { return this; }
             }
 
             public void Close()
             {
-                _closed = true;
             }
         }
     }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using GeoAPI.Geometries;
 using GisSharpBlog.NetTopologySuite.Geometries;
 using GisSharpBlog.NetTopologySuite.IO;
@@ -110,21 +109,13 @@ namespace LANNOLOR.Amelia.SharedComponents
         #region Reading WKB
 
         /// <summary>
-        /// Reads the geometry; null when the bytes are missing or are not readable WKB.
+        /// Reads the geometry; null when the bytes are missing.
         /// </summary>
         private static IGeometry Read(byte[] wkb, bool convertUnit)
         {
             if (wkb == null || wkb.Length == 0)
                 return null;
-            IGeometry geometry;
-            try
-            {
-                geometry = _wkbReader.Read(wkb);
-            }
-            catch (Exception e) when (e is global::NetTopologySuite.IO.ParseException || e is ArgumentException || e is IOException)
-            {
-                return null;
-            }
+            IGeometry geometry = _wkbReader.Read(wkb);
             return convertUnit && geometry != null ? ConvertVertices(geometry, ConvertGeoCoordicateToUserUnit) : geometry;
         }
 

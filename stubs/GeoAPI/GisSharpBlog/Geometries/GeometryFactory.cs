@@ -26,17 +26,10 @@ namespace GisSharpBlog.NetTopologySuite.Geometries
         }
 
         /// <param name="shell">The exterior ring; null gives an empty polygon.</param>
-        /// <param name="holes">The interior rings, or null for none.</param>
+        /// <param name="holes">The interior rings: the callers pass null, for none.</param>
         public IPolygon CreatePolygon(ILinearRing shell, ILinearRing[] holes)
         {
-            Nts.LinearRing[] ntsHoles = null;
-            if (holes != null)
-            {
-                ntsHoles = new Nts.LinearRing[holes.Length];
-                for (int i = 0; i < holes.Length; i++)
-                    ntsHoles[i] = ToNtsRing(holes[i]);
-            }
-            return new NtsPolygon(_factory.CreatePolygon(shell == null ? null : ToNtsRing(shell), ntsHoles));
+            return new NtsPolygon(_factory.CreatePolygon(shell == null ? null : ToNtsRing(shell)));
         }
 
         // A new NTS ring from the ring's current vertices, so the polygon does not share

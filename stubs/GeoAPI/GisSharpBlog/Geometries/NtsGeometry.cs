@@ -124,7 +124,7 @@ namespace GisSharpBlog.NetTopologySuite.Geometries
         /// Writes the vertices replaced in Coordinates into the NTS geometry's coordinate
         /// sequences (X and Y; any Z stays). Returns true when a vertex changed.
         /// </summary>
-        internal virtual bool WriteBackCoordinates()
+        private bool WriteBackCoordinates()
         {
             if (_coordinates == null)
                 return false;
@@ -209,22 +209,14 @@ namespace GisSharpBlog.NetTopologySuite.Geometries
     internal sealed class NtsPolygon : NtsGeometry, IPolygon
     {
         private readonly Nts.Polygon _polygon;
-        private NtsLinearRing _shell;
 
         internal NtsPolygon(Nts.Polygon polygon) : base(polygon)
         {
             _polygon = polygon;
         }
 
-        /// <summary>The exterior ring; the same object on every call, over the polygon's own ring.</summary>
-        public ILinearRing Shell => _shell ?? (_shell = new NtsLinearRing((Nts.LinearRing)_polygon.Shell));
-
-        internal override bool WriteBackCoordinates()
-        {
-            // Vertices replaced through Shell.Coordinates land in the polygon's own ring.
-            bool shellChanged = _shell != null && _shell.WriteBackCoordinates();
-            return base.WriteBackCoordinates() | shellChanged;
-        }
+        /// <summary>The exterior ring, for reading.</summary>
+        public ILinearRing Shell => new NtsLinearRing((Nts.LinearRing)_polygon.Shell);
     }
 
     internal sealed class NtsEnvelope : IEnvelope

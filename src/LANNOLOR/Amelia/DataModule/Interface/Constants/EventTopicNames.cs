@@ -23,15 +23,5 @@ namespace LANNOLOR.Amelia.DataModule.Interface.Constants
         // columns were added.
         public const string AskForAddUserDefinedColumn = "AskForAddUserDefinedColumn";
         public const string AddUserDefinedColumnUI = "AddUserDefinedColumnUI";
-
-        // Topics the module fires by literal.
-        public const string ActiveModelChanged = "topic://Shell/ActiveModelChanged";
-        public const string DisposeAllCreatedEditors = "DisposeAllCreatedEditors";
-        public const string DbTableSynchronizing = "DbTableSynchronizing";
-        public const string DataTablesValidationUpdated = "DataTablesValidationUpdated";
-        public const string DataTablesValidationCompleted = "DataTablesValidationCompleted";
-        public const string DataBaseScenarioUpdate = "DataBaseScenarioUpdate";
-        public const string StatusUpdate = "StatusUpdate";
-        public const string UpdateDefaultValue = "UpdateDefaultValue";
     }
 }

@@ -33,8 +33,6 @@ namespace LANNOLOR.Amelia.DataModule.Interface.Services
 
         void SetActiveModel(MUModelOption activeModel, bool fireModelChange = false);
 
-        void CreateDefaultRecords();
-
         List<IMUTable> GetTableHasValidationErrors();
 
         void AsyncValidateDataTables(IEnumerable<IMUTable> tablesToValidate = null, bool showWait = false);

@@ -17,15 +17,5 @@ namespace LANNOLOR.Amelia.DataModule.Interface.Services
         /// The codes and names of a status-code type.
         /// </summary>
         SortedList<int, string> GetStatusCodesByType(StatusCodeTypeEnum type, bool useStatusCodeCache = false);
-
-        /// <summary>
-        /// The name of a code within a status-code type, or null.
-        /// </summary>
-        string GetStatusCodeName(int statusCodeType, int statusCode);
-
-        /// <summary>
-        /// Reloads the cached codes of every status-code type from the table.
-        /// </summary>
-        void UpdateStatusCodeCache();
     }
 }

@@ -24,8 +24,6 @@ namespace LANNOLOR.Amelia.DataModule.Interface.Services
 
         void ActivateScenario(string scenarioId);
 
-        bool RenameScenario(IScenario scenario, string newName);
-
         bool RenameAlternative(IAlternative alternative, string newName);
 
         void DeleteScenario(string id);
@@ -33,9 +31,5 @@ namespace LANNOLOR.Amelia.DataModule.Interface.Services
         void DeleteAlternative(IAlternative alternative);
 
         IScenario FindScenario(string id);
-
-        IScenario FindScenarioByName(string name);
-
-        IAlternative FindAlternative(IAlternativeGroup group, string id);
     }
 }

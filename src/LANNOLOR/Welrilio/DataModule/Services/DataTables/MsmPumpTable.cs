@@ -8,6 +8,7 @@ using LANNOLOR.Amelia.DataModule.Interface.Services;
 using LANNOLOR.Amelia.SharedComponents;
 using LANNOLOR.Amelia.DataModule.Properties;
 using LANNOLOR.Generic.MikeZero;
+using WelrilioDefaultValues = LANNOLOR.Amelia.DataModule.Services.AmeliaDefaultValues;
 
 namespace LANNOLOR.Amelia.DataModule.Services.DataTables
 {
@@ -133,32 +134,32 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 MUID = muid,
                 AltID = _dataTables.DataSourceBase.ScenarioManager.GetCurrentAlternative(_tableName).AltID,
                 GeometryWKB = GeoAPIHelper.GetWKBLinePoints(geom),
-                _FromNodeID = AmeliaDefaultValues.GetDefaultValueString(_tableName, "_FromNodeID"),
-                _ToNodeID = AmeliaDefaultValues.GetDefaultValueString(_tableName, "_ToNodeID"),
-                StartLevel = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "StartLevel"),
-                StopLevel = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "StopLevel"),
-                DutyPoint = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "DutyPoint"),
-                WetWellSetPoint = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "WetWellSetPoint"),
-                CapTypeNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "CapTypeNo"),
-                SpeedNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "SpeedNo"),
-                RegNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "RegNo"),
-                OffSet1 = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "OffSet1"),
-                OffSet2 = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "OffSet2"),
-                ControlTypeNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "ControlTypeNo"),
-                AccTime = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "AccTime"),
-                DecTime = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "DecTime"),
-                Coupled2D = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "Coupled2D"),
-                QMaxSetID = AmeliaDefaultValues.GetDefaultValueString(_tableName, "QMaxSetID"),
-                QMinSetID = AmeliaDefaultValues.GetDefaultValueString(_tableName, "QMinSetID"),
-                Description = AmeliaDefaultValues.GetDefaultValueString(_tableName, "Description"),
-                DataSource = AmeliaDefaultValues.GetDefaultValueString(_tableName, "DataSource"),
-                AssetName = AmeliaDefaultValues.GetDefaultValueString(_tableName, "AssetName"),
-                Element_S = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "Element_S"),
-                NetTypeNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "NetTypeNo"),
-                MaxStartLevel = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "MaxStartLevel"),
-                MinStopLevel = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "MinStopLevel"),
-                MinTimeOff = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "MinTimeOff"),
-                MinTimeOn = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "MinTimeOn")
+                _FromNodeID = WelrilioDefaultValues.GetDefaultValueString(_tableName, "_FromNodeID"),
+                _ToNodeID = WelrilioDefaultValues.GetDefaultValueString(_tableName, "_ToNodeID"),
+                StartLevel = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "StartLevel"),
+                StopLevel = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "StopLevel"),
+                DutyPoint = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "DutyPoint"),
+                WetWellSetPoint = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "WetWellSetPoint"),
+                CapTypeNo = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "CapTypeNo"),
+                SpeedNo = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "SpeedNo"),
+                RegNo = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "RegNo"),
+                OffSet1 = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "OffSet1"),
+                OffSet2 = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "OffSet2"),
+                ControlTypeNo = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "ControlTypeNo"),
+                AccTime = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "AccTime"),
+                DecTime = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "DecTime"),
+                Coupled2D = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "Coupled2D"),
+                QMaxSetID = WelrilioDefaultValues.GetDefaultValueString(_tableName, "QMaxSetID"),
+                QMinSetID = WelrilioDefaultValues.GetDefaultValueString(_tableName, "QMinSetID"),
+                Description = WelrilioDefaultValues.GetDefaultValueString(_tableName, "Description"),
+                DataSource = WelrilioDefaultValues.GetDefaultValueString(_tableName, "DataSource"),
+                AssetName = WelrilioDefaultValues.GetDefaultValueString(_tableName, "AssetName"),
+                Element_S = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "Element_S"),
+                NetTypeNo = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "NetTypeNo"),
+                MaxStartLevel = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "MaxStartLevel"),
+                MinStopLevel = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "MinStopLevel"),
+                MinTimeOff = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "MinTimeOff"),
+                MinTimeOn = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "MinTimeOn")
             };
 
 			return msm_pump;

@@ -12,6 +12,7 @@ using LANNOLOR.Amelia.SharedComponents;
 using LANNOLOR.Amelia.DataModule.Interface.Services;
 using LANNOLOR.Generic.MikeZero;
 using GeoAPI.Geometries;
+using WelrilioDefaultValues = LANNOLOR.Amelia.DataModule.Services.AmeliaDefaultValues;
 
 namespace LANNOLOR.Amelia.DataModule.Services.DataTables
 {
@@ -112,8 +113,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             // Without an extent, the defaults are used, falling back to 0,0 when none are
             // configured.
             var rect = CurrentMapExtent;
-            var x = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "GeomX") ?? 0;
-            var y = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "GeomY") ?? 0;
+            var x = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "GeomX") ?? 0;
+            var y = WelrilioDefaultValues.GetDefaultValueDouble(_tableName, "GeomY") ?? 0;
             if (rect != null)
             {
                 x = rect.UpperRightPoint.X;
@@ -124,10 +125,10 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             {
                 MUID = muid,
                 AltID = _dataTables.DataSourceBase.ScenarioManager.GetCurrentAlternative(_tableName).AltID,
-                TypeNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "TypeNo"),
-                VSD_TypeNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "VSD_TypeNo"),
-                Enabled = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "Enabled"),
-                StatusNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "StatusNo"),
+                TypeNo = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "TypeNo"),
+                VSD_TypeNo = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "VSD_TypeNo"),
+                Enabled = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "Enabled"),
+                StatusNo = WelrilioDefaultValues.GetDefaultValueInt(_tableName, "StatusNo"),
                 GeometryWKB = GeoAPIHelper.GetWKBPoint(new Point2D(x, y))
             };
         }
