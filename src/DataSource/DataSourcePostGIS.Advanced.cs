@@ -637,7 +637,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
         public override int ExecuteSqlNonQueryEx(object connection, string sql, Dictionary<string, object> cmdParams = null)
         {
             int records = 0;
-            var sqlConnection = connection as NpgsqlConnection ?? (connection as NpgsqlNullAsDbNullConnection)?.InnerConnection;
+            var sqlConnection = AsNpgsqlConnection(connection);
             if (sqlConnection != null)
             {
                 using (var command = new NpgsqlCommand(sql, sqlConnection))
@@ -721,7 +721,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
         public override object ExecuteSqlReaderEx(object connection, string sql, Dictionary<string, object> cmdParams = null)
         {
             System.Data.Common.DbDataReader reader = null;
-            var sqlConnection = connection as NpgsqlConnection ?? (connection as NpgsqlNullAsDbNullConnection)?.InnerConnection;
+            var sqlConnection = AsNpgsqlConnection(connection);
             if (sqlConnection != null)
             {
                 using (var command = new NpgsqlCommand(sql, sqlConnection))
@@ -743,6 +743,13 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
                 }
             }
             return reader;
+        }
+
+        // The Ex methods take a connection from CreateOpenDBConnection or the DbConnection
+        // property, which hands out the Npgsql connection inside NpgsqlNullAsDbNullConnection.
+        private static NpgsqlConnection AsNpgsqlConnection(object connection)
+        {
+            return connection as NpgsqlConnection ?? (connection as NpgsqlNullAsDbNullConnection)?.InnerConnection;
         }
 
         public override void AddGeometryColumn(string tableName, string type)

@@ -267,11 +267,12 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
 
                 var linkLine = _wkbReader.Read(connectivity[link].WKB) as ILineString;
                 double otherAngle = GetAngleOfLine(linkLine);
+                double difference = System.Math.Abs(angle - otherAngle);
 
                 //
                 // Merge if this link and found link have the same angle (also across 0/360) or the angle at the south plane where they point in the opposite directon
                 //
-                if (System.Math.Abs(angle - otherAngle) < AngleCutoff || System.Math.Abs(angle - otherAngle) > 360 - AngleCutoff || (System.Math.Abs(angle - otherAngle) > 180 - AngleCutoff && System.Math.Abs(angle - otherAngle) < 180 + AngleCutoff))
+                if (difference < AngleCutoff || difference > 360 - AngleCutoff || (difference > 180 - AngleCutoff && difference < 180 + AngleCutoff))
                 {
                     // A neighbour that was already emitted under its own MUID is replaced by this
                     // merged line. An entry stored under a "_merged" key is not found by this

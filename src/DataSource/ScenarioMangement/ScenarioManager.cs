@@ -281,14 +281,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.ScenarioMangement
             var cmds = _undoManager.GetUndoBufferCommands();
             foreach (var command in Enumerable.Reverse(cmds))
             {
-                if (command is IDBCommand && ((IDBCommand)command).TableActionMuids != null)
-                {
-                    var dbCommand = (IDBCommand)command;
-                    foreach (var pair in dbCommand.TableActionMuids)
-                    {
-                        DoCurScenarioUpdateAndPropagation(pair.Key, pair.Value);
-                    }
-                }
+                var tableActions = (command as IDBCommand)?.TableActionMuids;
+                if (tableActions != null)
+                    ForceSyncCurScenarioStatus(tableActions);
             }
         }
 

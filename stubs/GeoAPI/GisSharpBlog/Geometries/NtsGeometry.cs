@@ -209,14 +209,15 @@ namespace GisSharpBlog.NetTopologySuite.Geometries
     internal sealed class NtsPolygon : NtsGeometry, IPolygon
     {
         private readonly Nts.Polygon _polygon;
+        private NtsLinearRing _shell;
 
         internal NtsPolygon(Nts.Polygon polygon) : base(polygon)
         {
             _polygon = polygon;
         }
 
-        /// <summary>The exterior ring, for reading.</summary>
-        public ILinearRing Shell => new NtsLinearRing((Nts.LinearRing)_polygon.Shell);
+        /// <summary>The exterior ring, for reading; made once, as callers read it in loops.</summary>
+        public ILinearRing Shell => _shell ?? (_shell = new NtsLinearRing((Nts.LinearRing)_polygon.Shell));
     }
 
     internal sealed class NtsEnvelope : IEnvelope
