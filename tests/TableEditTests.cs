@@ -84,6 +84,7 @@ namespace Tests
                 Assert.Equal("N1", link._FromNodeID);
                 Assert.Equal("N2", link._ToNodeID);
                 Assert.Equal("0,0;10,0", Geometry(db, "msm_Link", "L1"));
+                Assert.Equal(GeoAPIHelper.GetWKBPoint(new Point2D(0, 0)), db.DataSource.GetGeometry("msm_Node", "N1"));
                 Assert.Equal(0.4, Table(db, "msm_Link").GetDouble("L1", "Diameter"));
                 Assert.Equal(1.5, ((msm_Node)Table(db, "msm_Node").Get("N1")).InvertLevel);
                 Assert.Equal(ColumnDefinition.GetValueAsString(1.5), Table(db, "msm_Node").GetRow("N1").Data[Table(db, "msm_Node").Columns.GetIndex("InvertLevel")]);

@@ -594,7 +594,7 @@ DeletedMUID
                 if (totalBytesRead == 0)
                     return null;
 
-                return ms.GetBuffer();
+                return ms.ToArray();
             }
             finally
             {
