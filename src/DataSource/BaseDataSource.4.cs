@@ -43,17 +43,24 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
             // Version, projection, index and overview-table changes are committed together.
             // Default records are created only after the commit.
             ExecuteSqlNonQuery("BEGIN TRANSACTION;");
-
-            // General information
-            SaveDatabaseVersionNumber();
-            SaveProjectionSRID();
+            try
+            {
+                // General information
+                SaveDatabaseVersionNumber();
+                SaveProjectionSRID();
             
-            // Indices
-            DropIndices();
-            AddIndices();
-            RecreateOverviewTable();
+                // Indices
+                DropIndices();
+                AddIndices();
+                RecreateOverviewTable();
             
-            ExecuteSqlNonQuery("COMMIT;");
+                ExecuteSqlNonQuery("COMMIT;");
+            }
+            catch
+            {
+                ExecuteSqlNonQuery("ROLLBACK;");
+                throw;
+            }
             var container = new DataTableContainer { DataSource = this };
             if (createDefaultRows)
             {
