@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using LANNOLOR.Amelia.DataModule.Services.DataTables;
 using LANNOLOR.Amelia.SharedComponents;
 using Xunit;
@@ -106,6 +107,22 @@ namespace Tests
                 Assert.Equal(new[] { "msm_Node", "msm_Node_1", "msm_Node_1_1" }, Strings(db, "SELECT MUID FROM mapExtentQuadTreeTable ORDER BY MUID"));
                 Assert.True(db.DataSource.IsMapQuadTreeSplitIDExistEx(db.DataSource.DbConnection, "msm_Node_1_1"));
                 Assert.False(db.DataSource.IsMapQuadTreeSplitIDExistEx(db.DataSource.DbConnection, "msm_Node_0"));
+            }
+        }
+
+        [Fact]
+        public void QuadTreeStopsSplittingCellsAroundNodesOnOnePoint()
+        {
+            using (var db = ModelDatabase.SpatiaLite())
+            {
+                // Every cell around the point holds both nodes, more than the page size.
+                AddNode(db, "N1", 30, 30);
+                AddNode(db, "N2", 30, 30);
+
+                db.DataSource.CreateMapExtentQuadTreeSplitInfo(Extent, 1);
+
+                var cells = Strings(db, "SELECT MUID FROM mapExtentQuadTreeTable ORDER BY MUID");
+                Assert.Equal(new[] { "msm_Node", "msm_Node_2" }, cells.Take(2));
             }
         }
 

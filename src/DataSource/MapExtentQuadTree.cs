@@ -124,9 +124,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
             }
 
             // Only cells with more features than the page size are stored and then split. A cell
-            // at or under the limit is a leaf and gets no row. The recursion has no depth limit,
-            // so more than PageSize features that fall into one point would keep it splitting.
-            if (numberOfFeatures > _pageSize)
+            // at or under the limit is a leaf and gets no row. A cell that can no longer be
+            // halved in either direction is also treated as a leaf.
+            if (numberOfFeatures > _pageSize && CanSplit(extent))
             {
                 // Quad split
                 Insert(treeNodeName);
@@ -140,6 +140,19 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
                     BuildupQuadTreeNodeSplitInfo(tableName, subTreeNodeName, subExtents[i]);
                 }
             }
+        }
+
+        /// <summary>
+        /// Determines whether halving the extent still yields smaller cells.
+        /// </summary>
+        /// <param name="extent">The extent.</param>
+        /// <returns></returns>
+        private static bool CanSplit(Rectangle extent)
+        {
+            double midX = 0.5 * (extent.LowerLeftPoint.X + extent.UpperRightPoint.X);
+            double midY = 0.5 * (extent.LowerLeftPoint.Y + extent.UpperRightPoint.Y);
+            return (midX > extent.LowerLeftPoint.X && midX < extent.UpperRightPoint.X)
+                || (midY > extent.LowerLeftPoint.Y && midY < extent.UpperRightPoint.Y);
         }
 
         /// <summary>
