@@ -62,6 +62,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.ScenarioMangement
 
         public void RemoveAllAlternatives()
         {
+            if (_activeAlternative != _baseAlternative)
+                ActivateBase();
             _baseAlternative.RemoveAllChildAlternatives();
             _activeAlternative = _baseAlternative;
         }
