@@ -627,6 +627,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.ScenarioMangement
                 {
                     AddMUIDsInAlternative(muidsInAlternative2Hash, tableName, singleAlternativeInGroup2.AltID);
                 }
+                var muidsInAlternative2 = new HashSet<string>(muidsInAlternative2Hash.Select(other => other.MUID));
                 List<ScenarioDifferenceRow> muidsInAlternative1List = new List<ScenarioDifferenceRow>();
                 foreach (Alternative singleAlternativeInGroup1 in allAlternatives1)
                 {
@@ -652,9 +653,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.ScenarioMangement
                 }
                 foreach (var row in deletedMuidsInAlternative1List)
                 {
-                    // Matching uses the row's Equals, which includes AltId, so only the same MUID
-                    // stored under the same AltID on the other side cancels a row.
-                    if (!muidsInAlternative2Hash.Contains(row))
+                    // Matching is by MUID within the table, so the same row stored under any AltID
+                    // on the other side cancels it.
+                    if (!muidsInAlternative2.Contains(row.MUID))
                     {
                         rows.Add(row);
                     }
