@@ -320,8 +320,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.ScenarioMangement
                         {
                             // For the IsShort variant the Muid carries ';'-separated parts and the
                             // row key is the second one; a Muid without ';' throws
-                            // IndexOutOfRangeException. The updated-fields checks below still use
-                            // the raw Muid.
+                            // IndexOutOfRangeException. The updated-fields checks below use the
+                            // row key.
                             muid = action.Muid.Split(';')[1];
                         }
                         //only save in the updated fields table if we are changing the value from the parent in the Table that is shared between scenarios.
@@ -329,10 +329,10 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.ScenarioMangement
                         {
                             // Guards against inserting the same (alternative, table, field, muid)
                             // entry twice when a field is edited repeatedly.
-                            if (!DataSource.FieldHasBeenUpdatedInAlternative(currentAlternative.AltID, tableName, action.Field, action.Muid))
+                            if (!DataSource.FieldHasBeenUpdatedInAlternative(currentAlternative.AltID, tableName, action.Field, muid))
                             {
 
-                                DataSource.InsertIntoUpdatedFieldsTable(currentAlternative.AltID, tableName, action.Field, action.Muid);
+                                DataSource.InsertIntoUpdatedFieldsTable(currentAlternative.AltID, tableName, action.Field, muid);
                             }
                         }
                         // Propagation to child alternatives happens on every update, whether or
