@@ -398,22 +398,31 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             }
             else if (typeof(T2) == typeof(GeometryPolygon))
             {
-                // Unlike the Point2D overload, this one clones the whole polygon, holes included,
-                // and shifts every vertex.
-                newGeom = (IGeometry)geometry.Clone();
-                for (int i = 0; i < newGeom.Coordinates.Length; i++)
-                {
-                    var coord = newGeom.Coordinates[i];
-                    // Writing into Coordinates[i] only sticks if the property exposes the
-                    // geometry's own array. GeometryChanged then clears cached values such as the
-                    // envelope.
-                    newGeom.Coordinates[i] = new GisSharpBlog.NetTopologySuite.Geometries.Coordinate(coord.X + transDx, coord.Y + transDy);
-                }
-                newGeom.GeometryChanged();
+                // The whole polygon, holes included, is rebuilt with every vertex shifted.
+                IPolygon poly = (IPolygon)geometry;
+                newGeom = _geometryFactory.CreatePolygon(TranslateRing(poly.Shell, transDx, transDy), TranslateHoles(poly, transDx, transDy));
             }
             // Set 
             if (newGeom != null)
                 _dataTables.DataSource.SetGeometry(_tableName, muid, _wkbWriter.Write(newGeom));
+        }
+
+        private ILinearRing TranslateRing(ILineString ring, double dx, double dy)
+        {
+            var coords = ring.Coordinates;
+            var newCoords = new GeoAPI.Geometries.ICoordinate[coords.Length];
+            for (int i = 0; i < coords.Length; i++)
+                newCoords[i] = new GisSharpBlog.NetTopologySuite.Geometries.Coordinate(coords[i].X + dx, coords[i].Y + dy);
+            return _geometryFactory.CreateLinearRing(newCoords);
+        }
+
+        private ILinearRing[] TranslateHoles(IPolygon poly, double dx, double dy)
+        {
+            var holes = poly.Holes;
+            var newHoles = new ILinearRing[holes.Length];
+            for (int h = 0; h < holes.Length; h++)
+                newHoles[h] = TranslateRing(holes[h], dx, dy);
+            return newHoles;
         }
         #endregion Position
 

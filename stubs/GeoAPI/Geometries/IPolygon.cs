@@ -5,5 +5,8 @@ namespace GeoAPI.Geometries
     {
         /// <summary>The exterior ring.</summary>
         ILinearRing Shell { get; }
+
+        /// <summary>The interior rings; empty when there are none.</summary>
+        ILinearRing[] Holes { get; }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the older NetTopologySuite (GisSharpBlog namespace): builds geometries from
 // GeoAPI coordinates. The geometries are NetTopologySuite 2.x ones behind the GeoAPI interfaces.
+using System;
 using GeoAPI.Geometries;
 using Nts = NetTopologySuite.Geometries;
 
@@ -26,10 +27,10 @@ namespace GisSharpBlog.NetTopologySuite.Geometries
         }
 
         /// <param name="shell">The exterior ring; null gives an empty polygon.</param>
-        /// <param name="holes">The interior rings: the callers pass null, for none.</param>
+        /// <param name="holes">The interior rings; null for none.</param>
         public IPolygon CreatePolygon(ILinearRing shell, ILinearRing[] holes)
         {
-            return new NtsPolygon(_factory.CreatePolygon(shell == null ? null : ToNtsRing(shell)));
+            return new NtsPolygon(_factory.CreatePolygon(shell == null ? null : ToNtsRing(shell), holes == null ? null : Array.ConvertAll(holes, ToNtsRing)));
         }
 
         // A new NTS ring from the ring's current vertices, so the polygon does not share

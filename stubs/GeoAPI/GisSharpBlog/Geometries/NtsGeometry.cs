@@ -218,6 +218,8 @@ namespace GisSharpBlog.NetTopologySuite.Geometries
 
         /// <summary>The exterior ring, for reading; made once, as callers read it in loops.</summary>
         public ILinearRing Shell => _shell ?? (_shell = new NtsLinearRing((Nts.LinearRing)_polygon.Shell));
+
+        public ILinearRing[] Holes => Array.ConvertAll(_polygon.Holes, hole => (ILinearRing)new NtsLinearRing((Nts.LinearRing)hole));
     }
 
     internal sealed class NtsEnvelope : IEnvelope
