@@ -171,7 +171,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 byte[] feat = GeoAPIHelper.GetWKBILineString(ilstring);
                 _dataTables.DataSource.SetGeometry(_tableName, muid, feat);
                 // A link whose from-node and to-node are both this node turns up in both queries,
-                // and this Add would throw on the second pass for it.
+                // and its entry is replaced on the second pass.
                 geometryDict.Add(pair.Key, feat);
             }
             //Update to-node
@@ -185,7 +185,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 ilstring.Coordinates[ilstring.NumPoints - 1] = new Coordinate(x, y);
                 byte[] feat = GeoAPIHelper.GetWKBILineString(ilstring);
                 _dataTables.DataSource.SetGeometry(_tableName, muid, feat);
-                geometryDict.Add(pair.Key, feat);
+                geometryDict[pair.Key] = feat;
             }
             return geometryDict;
         }
@@ -482,9 +482,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             if (action == ConnectivityUpdateAction.None)
                 return false;
 
-            // The node table is looked up by the link's muid, which for water distribution is a
-            // link id and not a node id.
-            IMUNodeBasedTable nodeTable = FromToNodeTable(muid);
+            // The node table is looked up without a muid, so water distribution uses its default
+            // node table.
+            IMUNodeBasedTable nodeTable = FromToNodeTable();
 
             var geo = GetGeometry(muid);
             // Only straight two-point links are snapped; for other point counts nothing changes
@@ -506,13 +506,15 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
 
         public void UpdateGeoFromConnection(string muid)
         {
-            var nodeTable = FromToNodeTable(muid);
             var nodeFrom = GetString(muid, GeoTable._FromNodeID);
             var nodeTo = GetString(muid, GeoTable._ToNodeID);
             if (!(String.IsNullOrEmpty(nodeFrom) || String.IsNullOrEmpty(nodeTo)))
             {
-                var fromGeo = nodeTable.GetGeometry(nodeFrom);
-                var toGeo = nodeTable.GetGeometry(nodeTo);
+                var nodeFromTable = FromToNodeTable(nodeFrom);
+                var nodeToTable = FromToNodeTable(nodeTo);
+                if (nodeFromTable == null || nodeToTable == null) return;
+                var fromGeo = nodeFromTable.GetGeometry(nodeFrom);
+                var toGeo = nodeToTable.GetGeometry(nodeTo);
                 // The link is rebuilt as a straight two-point line only when both nodes have a
                 // single-point geometry.
                 if (fromGeo.Count == 1 && toGeo.Count == 1)
@@ -546,8 +548,10 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             newMuid = rowData.MUID;
             SetFieldsData(rowData, fields);
 
-            var nodeFromTable = FromToNodeTable(fromNodeId);
-            var nodeToTable = FromToNodeTable(toNodeId);
+            // A node id found in no node table falls back to the default node table, where the
+            // command then creates the node for that end.
+            var nodeFromTable = FromToNodeTable(fromNodeId) ?? FromToNodeTable();
+            var nodeToTable = FromToNodeTable(toNodeId) ?? FromToNodeTable();
 
             IMUData nodeFromData = nodeFromTable.Get(fromNodeId);
             IMUData nodeToData = nodeToTable.Get(toNodeId);
@@ -583,8 +587,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 }
             }
 
-            // Both node tables are dereferenced here, so both node ids have to resolve to a table
-            // for the active model.
+            // Both node tables are dereferenced here, so the active model has to give a node table.
             InsertBaseLink command = new InsertBaseLink(this, rowData, nodeFromTable.TableName, nodeFromData,
                 nodeToTable.TableName, nodeToData);
 
