@@ -160,18 +160,30 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables.DataTableCommands
                     isCmdGrpExecuteInTrasaction = true;
                 }
             }
-            foreach (var command in _commandList)
+            try
             {
-                _currentCommand = command;
-                command.Execute();
-                // Stops at the first failed command. The exception leaves the transaction open,
-                // the flag set and CurrentCommand pointing at the failing command.
-                if (command.Status != UndoCommandStatus.Success)
+                foreach (var command in _commandList)
                 {
-                    string msg = string.Format(Resources.Command_group_failed, command.GetType().FullName);
-                    ErrorMessages.Add(msg);
-                    throw new Exception(msg);
+                    _currentCommand = command;
+                    command.Execute();
+                    // Stops at the first failed command. The exception rolls back a transaction this
+                    // group opened and clears the flag; CurrentCommand points at the failing command.
+                    if (command.Status != UndoCommandStatus.Success)
+                    {
+                        string msg = string.Format(Resources.Command_group_failed, command.GetType().FullName);
+                        ErrorMessages.Add(msg);
+                        throw new Exception(msg);
+                    }
                 }
+            }
+            catch
+            {
+                if (isCmdGrpExecuteInTrasaction)
+                {
+                    inDBTransaction = 0;
+                    _dataTables.DataSource.ExecuteSqlNonQuery("ROLLBACK;");
+                }
+                throw;
             }
             _currentCommand = null;
             if (_dataTables != null)
@@ -202,17 +214,29 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables.DataTableCommands
                     isCmdGrpUndoInTrasaction = true;
                 }
             }
-            foreach (var command in undoCommandList)
+            try
             {
-                _currentCommand = command;
-                command.Undo();
-                if (command.Status != UndoCommandStatus.UndoSuccess)
+                foreach (var command in undoCommandList)
                 {
-                    string msg = String.Format("Command {0} in command group undo failed.",
-                                               command.GetType().FullName);
-                    ErrorMessages.Add(msg);
-                    throw new Exception(msg);
+                    _currentCommand = command;
+                    command.Undo();
+                    if (command.Status != UndoCommandStatus.UndoSuccess)
+                    {
+                        string msg = String.Format("Command {0} in command group undo failed.",
+                                                   command.GetType().FullName);
+                        ErrorMessages.Add(msg);
+                        throw new Exception(msg);
+                    }
                 }
+            }
+            catch
+            {
+                if (isCmdGrpUndoInTrasaction)
+                {
+                    inDBTransaction = 0;
+                    _dataTables.DataSource.ExecuteSqlNonQuery("ROLLBACK;");
+                }
+                throw;
             }
             _currentCommand = null;
             if (_dataTables != null)
@@ -249,7 +273,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables.DataTableCommands
                     IDBCommand dbCommand = command as IDBCommand;
                     // Stops at the first command that is not a database command and returns what
                     // has been gathered so far.
-                    if (dbCommand == null) return muids;
+                    if (dbCommand == null) break;
                     Dictionary<string, List<string>> dbCommandMuids = dbCommand.ValidationTableMuids;
                     if (dbCommandMuids != null)
                     {
