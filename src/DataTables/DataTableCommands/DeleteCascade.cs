@@ -142,14 +142,23 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables.DataTableCommands
         /// </summary>
         public override void Execute()
         {
-            base.Execute();
-            if (MsmData == null) return;
-            _status = UndoCommandStatus.Executing;
             // Redo reuses the first backup so undo and redo always work on the same set of rows.
-            if (_relevantTableMuidsToDelete == null && _msmRelevantTableDeletedDataBackup == null)
+            var freshBackup = _relevantTableMuidsToDelete == null && _msmRelevantTableDeletedDataBackup == null;
+            if (freshBackup)
             {
                 _BackupDeletion();
             }
+            base.Execute();
+            if (MsmData == null)
+            {
+                if (freshBackup)
+                {
+                    _relevantTableMuidsToDelete = null;
+                    _msmRelevantTableDeletedDataBackup = null;
+                }
+                return;
+            }
+            _status = UndoCommandStatus.Executing;
 
             _DeleteCascadingRows();
 
@@ -176,9 +185,12 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables.DataTableCommands
                     foreach (var keyValuePair in _relevantTableMuidsToDelete)
                     {
                         // Each dependent table is added as its own key; a dependent in the
-                        // parent's table would hit a duplicate key and throw.
+                        // parent's table is appended to the existing entry.
                         var list = keyValuePair.Value.Select(theConnected => new CommandResultInfo(DbAction.Delete, theConnected)).ToList();
-                        muidsDictionary.Add(keyValuePair.Key, list);
+                        if (muidsDictionary.ContainsKey(keyValuePair.Key))
+                            muidsDictionary[keyValuePair.Key].AddRange(list);
+                        else
+                            muidsDictionary.Add(keyValuePair.Key, list);
                     }
                 }
 
