@@ -24,10 +24,16 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables.DataTableCommands
         [DataMember]
         private Point2D _oldPosition;
         /// <summary>
-        /// needMove is not a data member, so after a reload it is false and Execute and UndoCore do
-        /// not move the node.
+        /// needMove is not a data member, so after a reload it is derived again from the stored
+        /// old and new positions.
         /// </summary>
         private bool needMove;
+
+        [OnDeserialized]
+        private void OnDeserialized(StreamingContext context)
+        {
+            needMove = _oldPosition != null && !_oldPosition.Equals(_newPosition);
+        }
 
         public MoveNode(IMUTable table, string MUID, Point2D point2D) : base(table.DataTables)
         {
