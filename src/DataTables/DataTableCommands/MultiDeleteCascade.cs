@@ -195,9 +195,12 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables.DataTableCommands
                     {
                         // Each cascaded MUID is reported as a delete in its own table's entry.
                         var valuesList = cascadingDataPair.Value.Select(theConnected => new CommandResultInfo(Infrastructure.Interface.Enum.DbAction.Delete, theConnected)).ToList();
-                        // Add throws if the base result already holds an entry for this table
+                        // Merged with the base result's entry when it already holds this table
                         // name.
-                        muidsDictionary.Add(cascadingDataPair.Key, valuesList);
+                        if (muidsDictionary.ContainsKey(cascadingDataPair.Key))
+                            muidsDictionary[cascadingDataPair.Key].AddRange(valuesList);
+                        else
+                            muidsDictionary.Add(cascadingDataPair.Key, valuesList);
                     }
 
                 return muidsDictionary;
