@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using LANNOLOR.Amelia.DataModule.Interface.DataType;
@@ -5,6 +6,7 @@ using LANNOLOR.Amelia.DataModule.Interface.Services;
 using LANNOLOR.Amelia.DataModule.Services.DataSource.DataTypes;
 using LANNOLOR.Amelia.DataModule.Services.DataTables;
 using LANNOLOR.Amelia.Infrastructure.Interface.Enum;
+using LANNOLOR.Amelia.SharedComponents;
 using Xunit;
 
 namespace Tests
@@ -38,6 +40,12 @@ namespace Tests
 
                 selections.RenameSelection("Upstream", "Area A");
                 Assert.Equal(new[] { "N1", "N2" }, selections.GetSelectionForTable("Area A", "msm_Node").OrderBy(m => m));
+                // A node that nothing refers to is renamed in the selection too.
+                var nodes = (BaseMuTable)db.Tables["msm_Node"];
+                string node = "N1";
+                nodes.InsertByCommand(ref node, new List<Point2D> { new Point2D(0, 0) }, null);
+                nodes.SetValueByCommand("N1", "MUID", "N9");
+                Assert.Equal(new[] { "N2", "N9" }, selections.GetSelectionForTable("Area A", "msm_Node").OrderBy(m => m));
                 selections.DeleteSelection("Area A");
                 Assert.Empty(selections.GetSelectionList());
             }

@@ -98,6 +98,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables.DataTableCommands
         {
             if (_relevantTableFieldsMuids == null || _relevantTableFieldsMuids.Count == 0)
             {
+                ((IMSSelectionTable) _dataTables["m_Selection"]).UpdateMuid(oldValue, newValue, _table.TableName);
                 return;
             }
 
