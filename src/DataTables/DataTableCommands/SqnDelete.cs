@@ -27,10 +27,12 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables.DataTableCommands
         [DataMember]
         private mu_Base MsmData { get { return _msmData as mu_Base; } set { _msmData = value; } }
         /// <summary>
-        /// Master id and sequence number are not data members, so after deserialization they are
-        /// only filled if _msmData is still null.
+        /// Master id and sequence number are data members, so they are kept after
+        /// deserialization.
         /// </summary>
+        [DataMember]
         private string _masterId;
+        [DataMember]
         private int _sqn;
         [DataMember]
         private string _muid;
