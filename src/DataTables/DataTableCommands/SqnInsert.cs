@@ -23,7 +23,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables.DataTableCommands
         [DataMember]
         private readonly string _sqnField;
 
+        [DataMember]
         private readonly string _masterId;
+        [DataMember]
         private readonly int _sqn;
 
         private IMUData _msmData;
@@ -45,7 +47,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables.DataTableCommands
             _msmData = msmData;
             _masterIdField = masterIdField;
             _sqnField = sqnField;
-            // Master id and sequence number are read once here from the record; they are not data
+            // Master id and sequence number are read once here from the record; they are data
             // members.
             if (_msmData != null)
             {
