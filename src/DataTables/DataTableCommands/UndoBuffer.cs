@@ -194,9 +194,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables.DataTableCommands
             IDBCommand command = null;
             try
             {
-                // The text is encoded as ASCII, so any non-ASCII characters written by the
-                // serializer come back as '?'.
-                using (MemoryStream stream = new MemoryStream(Encoding.ASCII.GetBytes(commandText)))
+                // The text is encoded as UTF-8, matching the encoding the serializer writes.
+                using (MemoryStream stream = new MemoryStream(Encoding.UTF8.GetBytes(commandText)))
                 {
                     stream.Position = 0;
                     command = (IDBCommand)_serializer.ReadObject(stream);
