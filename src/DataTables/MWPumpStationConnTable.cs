@@ -167,10 +167,10 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                         command = new UpdatePolyBasedConPolyID(this, muid, newValue, "mw_PumpStation", "PumpStationID");
                     break;
                 case "PumpID":
-                    // Existence is checked in mw_Pump, but msm_Pump is the table name handed to
+                    // Existence is checked in mw_Pump, and mw_Pump is the table name handed to
                     // the command.
                     if (_dataTables["mw_Pump"].IsMUIDExist(newValue))
-                        command = new UpdatePolyBasedConToNetNode(this, muid, newValue, "msm_Pump", "PumpID");
+                        command = new UpdatePolyBasedConToNetNode(this, muid, newValue, "mw_Pump", "PumpID");
                     break;
             }
             // Columns other than the two link IDs, and IDs that fail the existence check, fall
