@@ -19,9 +19,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
     {
         public Ms2DBoundaryTable()
         {
-            // This table writes to "ms_CRS", not a boundary-named table, and the same name picks
+            // This table writes to "ms_2DBoundary", and the same name picks
             // the current alternative in CreateRowData.
-            _tableName = "ms_CRS";
+            _tableName = "ms_2DBoundary";
             
             // Column order here fixes the slot order of _currentRow.Data; GetRow looks each slot
             // up by name, so adding or reordering columns needs no change there.
