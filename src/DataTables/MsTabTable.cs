@@ -170,11 +170,12 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 {msm_Weir.TableName, new []{msm_Weir.QHIDKey}},
                 {msm_Valve.TableName, new []{msm_Valve.RatingCurveIDKey}},
                 {msm_SWQPollutant.TableName, new []{msm_SWQPollutant.SRCDataSetIDKey, msm_SWQPollutant.FRCDataSetIDKey, msm_SWQPollutant.TOTDataSetIDKey}},
-                {msm_Catchment.TableName, new []{msm_Catchment.ModelATACurveIDKey}}
+                {msm_Catchment.TableName, new []{msm_Catchment.ModelATACurveIDKey}},
+                {msm_HParA.TableName, new []{msm_HParA.TACurveIDKey}}
             };
 
-            // The single-row delete lists no msm_HParA relation, unlike the multi-row delete
-            // below, so the two paths treat msm_HParA references differently.
+            // The single-row delete lists the same relations as the multi-row delete
+            // below, so the two paths treat msm_HParA references alike.
             var dbCommand = new DataTableCommands.DeleteCascade(this, muid, vRelations, relevantTableFieldsToValidate: nRelations);
 
             return dbCommand;
@@ -240,6 +241,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                             {msm_Valve.TableName, new []{msm_Valve.RatingCurveIDKey}},
                             {msm_SWQPollutant.TableName, new []{msm_SWQPollutant.SRCDataSetIDKey, msm_SWQPollutant.FRCDataSetIDKey, msm_SWQPollutant.TOTDataSetIDKey}},
                             {msm_Catchment.TableName, new []{msm_Catchment.ModelATACurveIDKey}},
+                            {msm_HParA.TableName, new []{msm_HParA.TACurveIDKey}},
                         };
                         command = new DataTableCommands.RenameMuid(this, muid, newValue, noRestrictedRelations);
                     }
