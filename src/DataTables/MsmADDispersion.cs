@@ -52,9 +52,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             // Existing records are cleared first, so calling this again still leaves exactly one
             // default record.
             ClearRecords();
-            // The values are, in order: factor 0.1, exponent 0.1, minimum coefficient 0.25,
-            // maximum coefficient 0.2.
-            _CreateDefaultRecord("Global AD dispersion", 0.1, 0.1, 0.25, 0.2);
+            // The values are, in order: factor 0.1, exponent 0.1, minimum coefficient 0.2,
+            // maximum coefficient 0.25.
+            _CreateDefaultRecord("Global AD dispersion", 0.1, 0.1, 0.2, 0.25);
         }
 
         private void _CreateDefaultRecord(string muid, double? dispFactor, double? exponent, double? minDispCoef, double? maxDispCoef)
