@@ -632,6 +632,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                     area = GeoAPIHelper.ConvertGeoCoordicateToUserUnit(geo.Area);
                     return false;
                 }
+
+                area = 0;
+                return false;
             }
             area = (double)area2;
             return true;
