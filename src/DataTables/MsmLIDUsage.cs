@@ -146,11 +146,11 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
         {
             var data = Get(muid) as msm_LIDusage;
 
-            // With no matching row the shared buffer is returned as it stands, so callers may see
-            // values left from the previous successful lookup rather than null.
+            // With no matching row null is returned, so callers never see values left in the
+            // shared buffer from the previous successful lookup.
             if (data == null)
             {
-                return _currentRow;
+                return null;
             }
 
             _currentRow.MUID = data.MUID;
