@@ -59,6 +59,10 @@ namespace Tests
                 db.UndoRedo.RedoCommand();
                 db.DataSource.ScenarioManager.ActivateScenario(db.DataSource.ScenarioManagerNotInterface.ActiveScenario.Id);
                 Assert.Equal("2", nodes.GetDefaultValue("TypeNo"));
+
+                var links = (BaseMuTable)db.Tables["msm_Link"];
+                links.SetDefaultValue("Diameter", ColumnDefinition.GetValueAsString(0.3));
+                Assert.Equal(0.3, ((msm_Link)links.CreateRowData()).Diameter);
             }
         }
 

@@ -156,6 +156,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                                       _ToNodeID = AmeliaDefaultValues.GetDefaultValueString(this._tableName, "_ToNodeID"),
                                       Height = AmeliaDefaultValues.GetDefaultValueDouble(this._tableName, "Height"),
                                       Width = AmeliaDefaultValues.GetDefaultValueDouble(this._tableName, "Width"),
+                                      Diameter = AmeliaDefaultValues.GetDefaultValueDouble(this._tableName, "Diameter"),
                                       Length = AmeliaDefaultValues.GetDefaultValueDouble(this._tableName, "Length"),
                                       UpLevel = AmeliaDefaultValues.GetDefaultValueDouble(this._tableName, "UpLevel"),
                                       DwLevel = AmeliaDefaultValues.GetDefaultValueDouble(this._tableName, "DwLevel"),
