@@ -158,7 +158,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
 
             if (data == null)
             {
-                return _currentRow;
+                return null;
             }
 
             _currentRow.MUID = data.MUID;
