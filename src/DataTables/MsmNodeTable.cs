@@ -75,7 +75,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             _columns.Add(new ColumnDefinition("DataSource", Resources.MsmNodeTable_Data_source, Resources.DataTable_Description, DbType.String, eumItem.eumIItemUndefined, false, false));
             _columns.Add(new ColumnDefinition("AssetName", Resources.Asset_ID, Resources.DataTable_Description, DbType.String, eumItem.eumIItemUndefined, false, false));
             _columns.Add(new ColumnDefinition("SubModelNo", Resources.Model, Resources.DataTable_Description, 3));
-            _columns.Add(new ColumnDefinition("CriticalLevel", Resources.MsmNodeTable_Critical_level, Resources.DataTable_Description, DbType.Double, eumItem.eumIDiameter, false, false));
+            _columns.Add(new ColumnDefinition("CriticalLevel", Resources.MsmNodeTable_Critical_level, Resources.DataTable_Description, DbType.Double, eumItem.eumIElevation, false, false));
             _columns.Add(new ColumnDefinition("Element_S", Resources.Status, Resources.DataTable_Description, 1));
             _columns.Add(new ColumnDefinition("NetTypeNo", Resources.Network_type, Resources.DataTable_Description, 4));
             _columns.Add(new ColumnDefinition("Description", Resources.DataTable_Description, Resources.DataTable_Description, DbType.String, 255));
@@ -183,13 +183,11 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             Point2D pt = GeoAPIHelper.GetPointFromWKB(data.GeometryWKB);
             _currentRow.MUID = data.MUID;
             _currentRow.Data[_columns.GetIndex("MUID")] = data.MUID;
-            // Both coordinates are formatted through the Diameter column's unit conversion, not
-            // their own GeomX/GeomY column definitions; -1 is passed as the second argument where
-            // the other columns use the single-argument overload.
-            _currentRow.Data[_columns.GetIndex("GeomX")] = pt == null ? null : ((ColumnDefinition)_columns["Diameter"]).GetValueInUserUnitAsString(pt.X, -1);
-            // Same conversion as GeomX: the Diameter column formats the Y value, and a node
-            // without a readable point leaves both coordinate cells null.
-            _currentRow.Data[_columns.GetIndex("GeomY")] = pt == null ? null : ((ColumnDefinition)_columns["Diameter"]).GetValueInUserUnitAsString(pt.Y, -1);
+            // GetPointFromWKB already gives the coordinates in the user's unit, so they are only
+            // formatted, in the current culture that GetSetValueCommand parses. A node without a
+            // readable point leaves both coordinate cells null.
+            _currentRow.Data[_columns.GetIndex("GeomX")] = pt == null ? null : string.Format(CultureInfo.CurrentCulture, "{0}", pt.X);
+            _currentRow.Data[_columns.GetIndex("GeomY")] = pt == null ? null : string.Format(CultureInfo.CurrentCulture, "{0}", pt.Y);
             _currentRow.Data[_columns.GetIndex("Diameter")] = ((ColumnDefinition)_columns["Diameter"]).GetValueInUserUnitAsString(data.Diameter);
             _currentRow.Data[_columns.GetIndex("GroundLevel")] = ((ColumnDefinition)_columns["GroundLevel"]).GetValueInUserUnitAsString(data.GroundLevel);
             _currentRow.Data[_columns.GetIndex("InvertLevel")] = ((ColumnDefinition)_columns["InvertLevel"]).GetValueInUserUnitAsString(data.InvertLevel);
