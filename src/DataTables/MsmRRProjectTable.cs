@@ -342,7 +342,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
         {
             string resultFilePath = GetResultFilePath(projectPath);
             // The log sits beside the result file, for example Simulation_1BaseRR_ErrorLog.html.
-            // An empty result path makes Path.GetDirectoryName throw.
+            // An empty result path gives an empty name.
+            if (string.IsNullOrEmpty(resultFilePath))
+                return "";
             return Path.GetDirectoryName(resultFilePath) + "\\" + Path.GetFileNameWithoutExtension(resultFilePath) + "_ErrorLog.html";
         }
 
@@ -354,7 +356,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
         {
             string resultFilePath = GetResultFilePath(projectPath);
             // This uses the same naming as the error log but with the _Summary.html suffix, and it
-            // throws the same way when the result path is empty.
+            // gives an empty name the same way when the result path is empty.
+            if (string.IsNullOrEmpty(resultFilePath))
+                return "";
             return Path.GetDirectoryName(resultFilePath) + "\\" + Path.GetFileNameWithoutExtension(resultFilePath) + "_Summary.html";
         }        
 
