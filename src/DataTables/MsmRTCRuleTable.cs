@@ -34,7 +34,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             _columns.Add(new ColumnDefinition("Condition", Properties.Resources.Condition, Properties.Resources.Condition, DbType.String, 255, false, false));
             // BlockTime is the only numeric field converted to user units; the level and target
             // fields are plain strings.
-            _columns.Add(new ColumnDefinition("BlockTime", Properties.Resources.MsmRTCRuleTable_Block_Time, Properties.Resources.Condition, DbType.Double, eumItem.eumIUnitlessInverseTime, false, false, false, false));
+            _columns.Add(new ColumnDefinition("BlockTime", Properties.Resources.MsmRTCRuleTable_Block_Time, Properties.Resources.Condition, DbType.Double, eumItem.eumIDuration, false, false, false, false));
             _columns.Add(new ColumnDefinition("StartLevel", Properties.Resources.Start_Level, Properties.Resources.Action, DbType.String, eumItem.eumIItemUndefined, false, false, false, false));
             _columns.Add(new ColumnDefinition("StopLevel", Properties.Resources.DataTable_Surface_runoff_pollutants, Properties.Resources.Action, DbType.String, eumItem.eumIItemUndefined, false, false, false, false));
             _columns.Add(new ColumnDefinition("PID", Properties.Resources.MsmRTCRuleTable_Parameters_ID, Properties.Resources.Action, DbType.String, eumItem.eumIItemUndefined, false, false, false, false));
