@@ -145,9 +145,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 AssetName = AmeliaDefaultValues.GetDefaultValueString(_tableName, "AssetName"),
                 Element_S = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "Element_S"),
                 NetTypeNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "NetTypeNo"),
-                MaxValveOpening = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "MaxValveOpening"),
-                MinValveOpening = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "MinValveOpening"),
-                MaxValveSpeed = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "maxvalvespeed")
+                MaxValveOpening = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "MaxValveOpening"),
+                MinValveOpening = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "MinValveOpening"),
+                MaxValveSpeed = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "maxvalvespeed")
             };
             return validStructureConduit;
         }
