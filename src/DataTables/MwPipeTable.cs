@@ -143,7 +143,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                            RCoeff = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "RCoeff"),
                            StatusNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "StatusNo"),
                            StreetName = AmeliaDefaultValues.GetDefaultValueString(_tableName, "StreetName"),
-                           Thickness = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "Thickness"),
+                           Thickness = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "Thickness"),
                            UserLno = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "UserLno"),
                            Wall_Coeff = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "Wall_Coeff"),
                        };
