@@ -62,9 +62,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             // A caller-supplied MUID is used as given; only a null one gets a generated "SpecDay_"
             // MUID.
             string muid = newMuid ?? CreateUniqueMuid();
-            // The new row is an m_Status rather than an mw_SpecDay, tagged with the alternative
+            // The new row is an mw_SpecDay, tagged with the alternative
             // that is current for this table.
-            return new m_Status { MUID = muid, AltID = _dataTables.DataSourceBase.ScenarioManager.GetCurrentAlternative(_tableName).AltID};
+            return new mw_SpecDay { MUID = muid, AltID = _dataTables.DataSourceBase.ScenarioManager.GetCurrentAlternative(_tableName).AltID};
         }
          /// <summary>
         /// Gets the row.
