@@ -180,8 +180,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 invalidValues.Add("Diameter", Properties.Resources.MwTableGeometry_Diameter_Invalid);
             }
 
-            // For TypeNo 1, length and width must both be present and not negative; every other
-            // type needs a VolCurveID instead.
+            // For TypeNo 1, length and width must both be present and not negative; every type
+            // other than 0 and 1 needs a VolCurveID instead.
             if (mwRow.TypeNo == 1)
             {
                 if (mwRow.Length != null && !(mwRow.Length < 0))
@@ -202,7 +202,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                     invalidValues.Add("Width", Properties.Resources.MwTableGeometry_Width_Invalid);
                 }
             }
-            else if (string.IsNullOrEmpty(mwRow.VolCurveID))
+            else if (mwRow.TypeNo != 0 && string.IsNullOrEmpty(mwRow.VolCurveID))
             {
                 invalidValues.Add("VolCurveID", Properties.Resources.MwCurveTable_ID_Empty);
             }
@@ -241,9 +241,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 validationInfo.Add(mwRow.MUID, invalidValues);
             }
 
-            // The result is true only when this row found problems and the base check also returns
+            // The result is true only when this row found no problems and the base check also returns
             // true.
-            return invalidValues.Count > 0 && base.DoValidateRow(row);
+            return invalidValues.Count == 0 && base.DoValidateRow(row);
         }
         
 
