@@ -34,7 +34,7 @@ namespace LANNOLOR.Amelia.DataModule.Services
         public DefaultValueBackNodeBase(IDefaultValueBackNode parentNode)
             : base(parentNode)
         {
-
+            _nodeId = Guid.NewGuid();
         }
 
         #endregion
