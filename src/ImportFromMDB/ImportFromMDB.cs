@@ -8,6 +8,7 @@ using System.Runtime.Remoting.Channels.Ipc;
 using System.Runtime.Remoting.Lifetime;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Serialization.Formatters;
+using System.Security.Principal;
 using System.Threading;
 using LANNOLOR.Amelia.DataModule.Interface.Services;
 using LANNOLOR.Amelia.Infrastructure.Interface;
@@ -38,6 +39,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.ImportFromMDB
                 BinaryClientFormatterSinkProvider clientProv = new BinaryClientFormatterSinkProvider();
                 IDictionary properties = new Dictionary<string, string>();
                 properties["portName"] = "AmeliaClientIPCPort";
+                properties["authorizedGroup"] = WindowsIdentity.GetCurrent().Name;
                 IpcChannel chan = new IpcChannel(properties, clientProv, serverProv);
                 ChannelServices.RegisterChannel(chan, true);
 
