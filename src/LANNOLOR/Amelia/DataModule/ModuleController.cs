@@ -116,10 +116,9 @@ namespace LANNOLOR.Amelia.DataModule
                  var columnData = projectData as ProjectNodeData.UserDefinedColumnCommon.UserDefinedColumnData;
                  if (columnData != null)
                  {
-                     // Throws if a saved table name is not found, since the result is used without
-                     // a null check.
+                     // A saved table name that is not found is skipped.
                      IMUTable table = dataTableContainer.GetTable(columnData.TableName);
-                     table.ClearAllUserDefinedColumns();
+                     if (table != null) table.ClearAllUserDefinedColumns();
                  }
              }
              // Puts the dictionary back to the root-only state that HookModuleToProjectRoot set
