@@ -440,7 +440,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             var path = GetResultFilePath(projectPath);
             // The log sits next to the result file, with "_ErrorLog.html" in place of the
             // extension. For example, "C:\p\Network_1Base.res1d" gives
-            // "C:\p\Network_1Base_ErrorLog.html".
+            // "C:\p\Network_1Base_ErrorLog.html". An empty result path gives an empty name.
+            if (string.IsNullOrEmpty(path))
+                return string.Empty;
             return Path.GetDirectoryName(path) + "\\" + Path.GetFileNameWithoutExtension(path) + "_ErrorLog.html";
         }
 
@@ -448,7 +450,10 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
         {
             var path = GetResultFilePath(projectPath);
             // Same naming rule as the error log, with the suffix "_Summary.html". For example,
-            // "C:\p\Network_1Base.res1d" gives "C:\p\Network_1Base_Summary.html".
+            // "C:\p\Network_1Base.res1d" gives "C:\p\Network_1Base_Summary.html". An empty result
+            // path gives an empty name.
+            if (string.IsNullOrEmpty(path))
+                return string.Empty;
             return Path.GetDirectoryName(path) + "\\" + Path.GetFileNameWithoutExtension(path) + "_Summary.html";
         }
 
