@@ -160,10 +160,10 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                     AssetName = AmeliaDefaultValues.GetDefaultValueString(_tableName, "AssetName"),
                     Element_S = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "Element_S"), 
                     NetTypeNo = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "NetTypeNo"), 
-                    MaxGateLevel = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "MaxGateLevel"),
-                    MinGateLevel = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "MinGateLevel"),
-                    MaxGateLevelIncreaseSpeed = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "MaxGateLevelIncreaseSpeed"),
-                    MaxGateLevelDecreaseSpeed = AmeliaDefaultValues.GetDefaultValueInt(_tableName, "MaxGateLevelDecreaseSpeed")
+                    MaxGateLevel = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "MaxGateLevel"),
+                    MinGateLevel = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "MinGateLevel"),
+                    MaxGateLevelIncreaseSpeed = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "MaxGateLevelIncreaseSpeed"),
+                    MaxGateLevelDecreaseSpeed = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, "MaxGateLevelDecreaseSpeed")
                 };
             return rowData;
         }
