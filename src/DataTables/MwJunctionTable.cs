@@ -124,8 +124,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                             Element_S = AmeliaDefaultValues.GetDefaultValueInt(_tableName, MwNodeColumnNames.Element_S),
                             EstHeight = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, MWJunctionTableColumns.EstHeightColumnName),
                             FFPREREQ = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, MWJunctionTableColumns.FFPREREQColumnName),
-                            FFFLOREQ = AmeliaDefaultValues.GetDefaultValueInt(_tableName, MWJunctionTableColumns.FFFLOREQColumnName),
-                            gF = AmeliaDefaultValues.GetDefaultValueInt(_tableName, MWJunctionTableColumns.gFColumnName),
+                            FFFLOREQ = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, MWJunctionTableColumns.FFFLOREQColumnName),
+                            gF = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, MWJunctionTableColumns.gFColumnName),
                             smF = AmeliaDefaultValues.GetDefaultValueDouble(_tableName, MWJunctionTableColumns.smFColumnName)
                         };
             return r;
