@@ -324,8 +324,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
             //Add connected links to current links upstream
             foreach (KeyValuePair<string, List<string>> kvp2 in dictAllLinksConDownstream)
             {
-                // Despite its name, this key is the from-node of the links in kvp2.
-                string nodeMUIDDownStream = kvp2.Key;
+                // This is the node that the links of this entry start from.
+                string nodeMUIDUpStream = kvp2.Key;
                 foreach (string sLinkMUID in kvp2.Value)
                 {
                     if (!linksWithLinksConnecting.ContainsKey(sLinkMUID))
@@ -341,9 +341,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
                         });
                     }
                     //link directly connected to current link downstream
-                    if (dictAllLinksConUpstream.ContainsKey(nodeMUIDDownStream))
+                    if (dictAllLinksConUpstream.ContainsKey(nodeMUIDUpStream))
                     {
-                        foreach (string linkMUIDUp in dictAllLinksConUpstream[nodeMUIDDownStream])
+                        foreach (string linkMUIDUp in dictAllLinksConUpstream[nodeMUIDUpStream])
                             linksWithLinksConnecting[sLinkMUID].UpstreamLinks.Add(linkMUIDUp);
                     }
                     //link directly connected to current link upstream

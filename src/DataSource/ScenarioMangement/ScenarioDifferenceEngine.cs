@@ -633,8 +633,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.ScenarioMangement
                 {
                     AddMUIDsInAlternative(muidsInAlternative1List, tableName, singleAlternativeInGroup1.AltID);
                 }
-                // Despite the name, this holds the rows that were not deleted.
-                var deletedMuidsInAlternative1List = new List<ScenarioDifferenceRow>();
+                var notDeletedMuidsInAlternative1List = new List<ScenarioDifferenceRow>();
                 foreach (var row in muidsInAlternative1List)
                 {
                     bool deleted = false;
@@ -648,10 +647,10 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource.ScenarioMangement
                     }
                     if (!deleted)
                     {
-                        deletedMuidsInAlternative1List.Add(row);
+                        notDeletedMuidsInAlternative1List.Add(row);
                     }
                 }
-                foreach (var row in deletedMuidsInAlternative1List)
+                foreach (var row in notDeletedMuidsInAlternative1List)
                 {
                     // Matching is by MUID within the table, so the same row stored under any AltID
                     // on the other side cancels it.
