@@ -25,17 +25,17 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             _columns.Add(new ColumnDefinition("MUID", Resources.DataTable_ID, Resources.DataTable_Identification, DbType.String));
             _columns.Add(new ColumnDefinition("_FromNodeID", Resources.From_node, Resources.DataTable_Identification, DbType.String));
             _columns.Add(new ColumnDefinition("_ToNodeID", Resources.To_node, Resources.DataTable_Identification, DbType.String));
-            _columns.Add(new ColumnDefinition("L", Resources.Length, Resources.Geometry, DbType.Double, (eumItem) eumItem.eumIDistance, false, false, false, false));
-            _columns.Add(new ColumnDefinition("Diameter", Resources.MwPipeTable_Geometry_Diameter, Resources.Geometry, DbType.Double, (eumItem)eumItem.eumIDistance));
-            _columns.Add(new ColumnDefinition("Thickness", Resources.MwPipeTable_Geometry_WallThickness, Resources.Geometry, DbType.Double, (eumItem)eumItem.eumIDistance));
+            _columns.Add(new ColumnDefinition("L", Resources.Length, Resources.Geometry, DbType.Double, eumItem.eumIDistance, false, false, false, false));
+            _columns.Add(new ColumnDefinition("Diameter", Resources.MwPipeTable_Geometry_Diameter, Resources.Geometry, DbType.Double, eumItem.eumIDistance));
+            _columns.Add(new ColumnDefinition("Thickness", Resources.MwPipeTable_Geometry_WallThickness, Resources.Geometry, DbType.Double, eumItem.eumIDistance));
             // Inner_Diameter and Shape_Length are derived for display only; GetRow computes them
             // and CreateRowData never sets them.
-            _columns.Add(new ColumnDefinition("Inner_Diameter", "-", Resources.Geometry, DbType.Double, (eumItem)eumItem.eumIDistance, true, true, false, true));
-            _columns.Add(new ColumnDefinition("Shape_Length", "-", Resources.Geometry, DbType.Double, (eumItem) eumItem.eumIDistance, true, true, false, true));
+            _columns.Add(new ColumnDefinition("Inner_Diameter", "-", Resources.Geometry, DbType.Double, eumItem.eumIDistance, true, true, false, true));
+            _columns.Add(new ColumnDefinition("Shape_Length", "-", Resources.Geometry, DbType.Double, eumItem.eumIDistance, true, true, false, true));
             _columns.Add(new ColumnDefinition("CVNo", Resources.MwPipeTable_CheckValve, Resources.Geometry, DbType.Int32, true, false, null));
             _columns.Add(new ColumnDefinition("StatusNo", Resources.StatusNo, Resources.Geometry, DbType.Int32, true, false, null));
             _columns.Add(new ColumnDefinition("Material", Resources.MwPipeTable_Hydraulics_Material, Resources.MwPipeTable_Hydraulics, DbType.String));
-            _columns.Add(new ColumnDefinition("RCoeff", Resources.Roughness, Resources.MwPipeTable_Hydraulics, DbType.Double, (eumItem)eumItem.eumIRoughness));
+            _columns.Add(new ColumnDefinition("RCoeff", Resources.Roughness, Resources.MwPipeTable_Hydraulics, DbType.Double, eumItem.eumIRoughness));
             _columns.Add(new ColumnDefinition("LCoeff", Resources.LossCoefficient, Resources.MwPipeTable_Hydraulics, DbType.Double));
             _columns.Add(new ColumnDefinition("CDate", Resources.MwPipeTable_Date, Resources.MwPipeTable_Hydraulics, DbType.DateTime));
             _columns.Add(new ColumnDefinition("Coeff1", Resources.MwPipeTable_DemandCoeff_Coeff1, Resources.MwPipeTable_DemandCoeff, DbType.Double));
