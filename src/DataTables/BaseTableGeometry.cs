@@ -334,14 +334,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 IPolygon poly = (IPolygon)geometry;
                 if (centroid == null || poly.Shell.NumPoints == 0)
                     throw new InvalidOperationException("The geometry intending to set centroid is invalid.");
-                // translate
-                var newCoords = new GeoAPI.Geometries.ICoordinate[poly.Shell.Coordinates.Length];
-                // set xy by translation
-                for (int i = 0; i < poly.Shell.Coordinates.Length; i++)
-                    newCoords[i] = new GisSharpBlog.NetTopologySuite.Geometries.Coordinate(poly.Shell.Coordinates[i].X + transDx, poly.Shell.Coordinates[i].Y + transDy);
                 // The first and last shell coordinates stay equal after a uniform shift, so the
                 // ring remains closed.
-                var ring = _geometryFactory.CreateLinearRing(newCoords);
+                var ring = TranslateRing(poly.Shell, transDx, transDy);
                 newGeom = _geometryFactory.CreatePolygon(ring, null);
             }
             // Set 
@@ -400,7 +395,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             {
                 // The whole polygon, holes included, is rebuilt with every vertex shifted.
                 IPolygon poly = (IPolygon)geometry;
-                newGeom = _geometryFactory.CreatePolygon(TranslateRing(poly.Shell, transDx, transDy), TranslateHoles(poly, transDx, transDy));
+                newGeom = _geometryFactory.CreatePolygon(TranslateRing(poly.Shell, transDx, transDy), Array.ConvertAll(poly.Holes, hole => TranslateRing(hole, transDx, transDy)));
             }
             // Set 
             if (newGeom != null)
@@ -414,15 +409,6 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             for (int i = 0; i < coords.Length; i++)
                 newCoords[i] = new GisSharpBlog.NetTopologySuite.Geometries.Coordinate(coords[i].X + dx, coords[i].Y + dy);
             return _geometryFactory.CreateLinearRing(newCoords);
-        }
-
-        private ILinearRing[] TranslateHoles(IPolygon poly, double dx, double dy)
-        {
-            var holes = poly.Holes;
-            var newHoles = new ILinearRing[holes.Length];
-            for (int h = 0; h < holes.Length; h++)
-                newHoles[h] = TranslateRing(holes[h], dx, dy);
-            return newHoles;
         }
         #endregion Position
 
