@@ -82,6 +82,12 @@ namespace Tests
             Assert.True(cloned.OpenDatabase());
             Assert.Equal(ModelDatabase.Srid, cloned.SRID);
             Assert.Equal(scenarioId, cloned.ScenarioManagerNotInterface.ActiveScenario.Id);
+            if (type == DBTypes.PostGIS)
+            {
+                // The open clone cannot be dropped; the source stays the one that is reopened.
+                Assert.ThrowsAny<Exception>(() => ds.CloneDatabase(clone.DBName));
+                Assert.Equal(settings.DBName, ((DataSourcePostGIS)ds).DbName);
+            }
             cloned.CloseDatabase();
 
             var readOnly = (BaseDataSource)ds.ReadOnlyClone();

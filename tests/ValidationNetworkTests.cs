@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
@@ -177,7 +178,18 @@ namespace Tests
                 BuildNetwork(db);
                 var nodes = (BaseMuTable)db.Tables["msm_Node"];
 
-                Assert.Equal("N2", nodes.GetNearestConditionalMUID(60, 0, 100, 0, null, null, 8));
+                var culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    Assert.Equal("N2", nodes.GetNearestConditionalMUID(60, 0, 100, 0, null, null, 8));
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = culture;
+                }
+                // With a divisor of 3 the last ring, 133.3, is cut to the distance, 100.
+                Assert.Equal("N1", nodes.GetNearestConditionalMUID(0, 90, 100, 0, null, null, 3));
                 Assert.Equal("N1", nodes.GetNearestConditionalMUID(60, 0, 100, 0, new List<string> { "N1", "N3" }, null, 8));
 
                 var other = Task.Run(() => nodes.GetMUIDs().Count);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Data;
 using System.Data.SqlTypes;
 using System.Globalization;
@@ -28,9 +29,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
         private int _dbPort = -1;
         /// <summary>
         /// Database creation, cloning and the existence check log in as the postgres role with this
-        /// password, not with the configured user.
+        /// password, the application setting PostgresPassword, not with the configured user.
         /// </summary>
-        private string _postgresPasswd = "postgres";
+        private string _postgresPasswd = ConfigurationManager.AppSettings["PostgresPassword"];
 
         /// <summary>
         /// Initializes a new instance of the <see cref="DataSourcePostGIS" /> class.
@@ -171,6 +172,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
                     idbConnection.Close();
             }
 
+            var backupName = _dbName;
             try
             {
                 var connectionString = string.Format(CultureInfo.InvariantCulture, "Server={0};Port={1};User Id=postgres;Password={2};Database=postgres;", _dbServer, _dbPort, _postgresPasswd);
@@ -178,8 +180,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
                 _dbConnection.Open();
 
                 // DbExists reads _dbName, so the target name is swapped in temporarily to test the
-                // clone target and then restored.
-                var backupName = _dbName;
+                // clone target and then restored, here or, if the drop fails, in finally.
                 _dbName = newDbNameOrPath;
                 if (DbExists())
                 {
@@ -204,6 +205,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
             {
                 // The source database is reopened and the pooled connections are reopened even if
                 // cloning failed, so the caller keeps a working data source.
+                _dbName = backupName;
                 CloseDatabaseCore();
                 OpenDatabaseCore();
                 foreach (IDbConnection idbConnection in DbConnectionPool)
@@ -520,11 +522,12 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
             try
             {
                 // The radius starts at withinDist/initStepDivisor and doubles, e.g. 100 with
-                // divisor 8 gives 12.5, 25, 50, 100; a divisor of 1 runs one query, and one of 0
-                // or less gives no valid search.
-                for (double q = withinDist/initStepDivisor; q <= withinDist; q *= 2)
+                // divisor 8 gives 12.5, 25, 50, 100; the last ring is cut to withinDist, so 3
+                // gives 33.3, 66.7, 100. A divisor of 1 runs one query, and one of 0 or less gives
+                // no valid search.
+                for (double q = withinDist/initStepDivisor; q < withinDist * 2; q *= 2)
                 {
-                    query = "SELECT MUID FROM " + tableName + generalWhere + string.Format("{0})", q) + continueQueryWhere;
+                    query = "SELECT MUID FROM " + tableName + generalWhere + string.Format(CultureInfo.InvariantCulture, "{0})", System.Math.Min(q, withinDist)) + continueQueryWhere;
                     ExecuteSqlReader(query);
                     // The first ring that contains any match gives the answer, so later rings are
                     // never queried.

@@ -371,13 +371,13 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataSource
 
             try
             {
-                //Try successively increasing search distances
-                for ( double r = withinDist / initStepDivisor; r <= withinDist; r *= 2 )
+                //Try successively increasing search distances, the last one cut to withinDist
+                for ( double r = withinDist / initStepDivisor; r < withinDist * 2; r *= 2 )
                 {
                     //Let database do the work
                     string q = string.Format(
                         CultureInfo.InvariantCulture,
-                        "{0}({1}<={2}) ORDER BY {1} LIMIT 1", sqlBase, distanceFunction, r);
+                        "{0}({1}<={2}) ORDER BY {1} LIMIT 1", sqlBase, distanceFunction, Math.Min(r, withinDist));
 
                     this.ExecuteSqlReader(q);
 
