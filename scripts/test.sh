@@ -15,4 +15,6 @@ as_pg "$PGBIN/pg_ctl -D $PGDIR/data -o \"-k $PGDIR -p $PGPORT_TEST -c listen_add
 trap 'as_pg "$PGBIN/pg_ctl -D $PGDIR/data -m fast stop" >/dev/null; rm -rf "$PGDIR"' EXIT
 
 export DATAMODULE_PGHOST=127.0.0.1 DATAMODULE_PGPORT=$PGPORT_TEST
+# A zone off UTC, so that a date shifted by the machine's zone shows in the tests.
+export TZ=Europe/Berlin
 xvfb-run -a dotnet test DataModule.slnx --no-build --blame-hang-timeout 5m "$@"

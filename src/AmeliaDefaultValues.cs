@@ -771,10 +771,9 @@ namespace LANNOLOR.Amelia.DataModule.Services
             if (defaultValue != null)
             {
                 DateTime dateTime;
-                // AssumeUniversal treats text without an offset as UTC. The parser then converts
-                // it to local time, so "2015-01-01 00:00" comes back shifted by the machine's UTC
-                // offset, with Kind Local.
-                if (DateTime.TryParse((string)defaultValue, CultureInfo.CurrentCulture, DateTimeStyles.AssumeUniversal, out dateTime))
+                // Text without an offset comes back as written, with Kind Unspecified like the
+                // built-in defaults.
+                if (DateTime.TryParse((string)defaultValue, CultureInfo.CurrentCulture, DateTimeStyles.None, out dateTime))
                 {
                     return dateTime;
                 }
@@ -792,8 +791,7 @@ namespace LANNOLOR.Amelia.DataModule.Services
                 if (defaultValueObject != null)
                 {
                     // Only the entries built with new DateTime(...) can be read here. Their Kind
-                    // is Unspecified, unlike user values, which come back as local time after
-                    // being parsed as UTC.
+                    // is Unspecified.
                     return (DateTime)defaultValueObject;
                 }
             }

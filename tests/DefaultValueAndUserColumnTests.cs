@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using LANNOLOR.Amelia.DataModule.Constants;
 using LANNOLOR.Amelia.DataModule.Interface.DataType;
@@ -63,6 +64,12 @@ namespace Tests
                 var links = (BaseMuTable)db.Tables["msm_Link"];
                 links.SetDefaultValue("Diameter", ColumnDefinition.GetValueAsString(0.3));
                 Assert.Equal(0.3, ((msm_Link)links.CreateRowData()).Diameter);
+
+                // A user default date comes back as it was typed, in any time zone.
+                var projects = (BaseMuTable)db.Tables["msm_HDProject"];
+                var begin = new DateTime(2020, 5, 6, 7, 8, 0);
+                projects.SetDefaultValue("ComputationBegin", begin.ToString(CultureInfo.CurrentCulture));
+                Assert.Equal(begin, ((msm_HDProject)projects.CreateRowData()).ComputationBegin);
             }
         }
 
@@ -119,6 +126,19 @@ namespace Tests
                 nodes.SetValue(muid, "Diameter", "7");
                 nodes.CalculateField("Diameter", "Depth * 2 / 5", null);
                 Assert.Equal(1.0, nodes.GetDouble(muid, "Diameter"));
+
+                // A filter keeps the other node out, also when only derived values are used.
+                string other = null;
+                nodes.InsertByCommand(ref other, new List<Point2D> { new Point2D(30, 20) });
+                nodes.SetValue(other, "Diameter", "7");
+                nodes.CalculateField("Diameter", "Depth * 4 / 5", null, "MUID = '" + muid + "'");
+                Assert.Equal(2.0, nodes.GetDouble(muid, "Diameter"));
+                Assert.Equal(7.0, nodes.GetDouble(other, "Diameter"));
+
+                // A derived double may use an int column.
+                nodes.AddUserDefinedColumn(UserDefinedColumnType.Derived, "Scaled", "Scaled", DbType.Double, "GroundLevel * TypeNo");
+                nodes.CalculateField("Diameter", "Scaled", null, "MUID = '" + muid + "'");
+                Assert.Equal(12.5, nodes.GetDouble(muid, "Diameter"));
             }
         }
 

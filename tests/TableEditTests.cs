@@ -89,6 +89,7 @@ namespace Tests
                 Assert.Equal(1.5, ((msm_Node)Table(db, "msm_Node").Get("N1")).InvertLevel);
                 Assert.Equal(ColumnDefinition.GetValueAsString(1.5), Table(db, "msm_Node").GetRow("N1").Data[Table(db, "msm_Node").Columns.GetIndex("InvertLevel")]);
                 Assert.Equal("N1", Table(db, "msm_Node").GetMUIDsWhere("TypeNo = 2").Single());
+                Assert.Equal("N1", Table(db, "msm_Node").GetMUIDs("MUID", "", "TypeNo", "2", "MUID", "N1").Single());
                 Assert.Equal("2", Table(db, "msm_Node").GetDomainValueFromName("TypeNo", Table(db, "msm_Node").GetDomainNameFromValue("TypeNo", "2")));
                 Assert.Equal("N2", db.DataSource.GetRowsWhere<msm_Link>("MUID = 'L1'").Single()._ToNodeID);
                 Assert.Equal(typeof(string), db.DataSource.GetFieldInfo("msm_Link")["_fromnodeid"]);
@@ -163,6 +164,7 @@ namespace Tests
                 Assert.Equal(6, StoredHistory(db));
                 // A MUID that is no longer there is deleted as nothing.
                 Assert.NotNull(Table(db, "msm_Node").DeleteByCommand("N1"));
+                Assert.NotNull(Table(db, "m_Media").DeleteByCommand("M1"));
             }
         }
 

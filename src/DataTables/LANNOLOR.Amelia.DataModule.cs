@@ -344,9 +344,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             // are calculated separately and appended to the fetched field values.
             foreach (string drivervarI in driverVarNames)
             {
-                // Derived values are fetched without the where filter, so a MUID outside the
-                // filter can still get an entry here holding only derived values.
-                Dictionary<string, object> muidDerivedFieldValues = this.GetMuidAndDerivedFieldWhereOrder(drivervarI, null, null, true);
+                // Derived values are fetched with the same where filter as the stored ones.
+                Dictionary<string, object> muidDerivedFieldValues = this.GetMuidAndDerivedFieldWhereOrder(drivervarI, whereExpression, null, true);
                 if (muidDerivedFieldValues == null)
                 {
                     continue;
@@ -695,9 +694,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 thridSqlWhere = exactFilterField2 + " = '" + exactFilter2 + "'";
             }
 
-            // The AND before the third clause depends only on the first clause, so when only the
-            // second and third clauses are set the two are joined with no AND between them.
-            if ((firstSqlWhere != string.Empty) && (thridSqlWhere != string.Empty))
+            // An AND comes before the third clause when either earlier clause is set.
+            if ((firstSqlWhere != string.Empty || secondSqlWhere != string.Empty) && (thridSqlWhere != string.Empty))
             {
                 thridSqlWhere = " AND " + thridSqlWhere;
             }
@@ -1079,11 +1077,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 for (int i = 0; i < dependentVariableNames.Count; i++)
                 {
                     string propName = dependentVariableNames[i];
-                    // The switch is on the derived column's own type and not on the type of each
-                    // variable, so each variable is read as if it had the result's type; a
-                    // variable whose value is null keeps whatever value was bound for the row
-                    // before.
-                    switch (dbType)
+                    // Each variable is read by its own column's type; a variable whose value is
+                    // null keeps whatever value was bound for the row before.
+                    switch (this._columns[propName].DbType)
                     {
                         case System.Data.DbType.Decimal:
                             break;

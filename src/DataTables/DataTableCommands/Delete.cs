@@ -134,7 +134,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables.DataTableCommands
 
                 // A media row is reported by the MUID of the item it belongs to, with the media's
                 // table name passed along as args.
-                if (_table.TableName == "m_Media")
+                if (_table.TableName == "m_Media" && MsmData != null)
                 {
                     mediaName = ((DataSource.DataTypes.m_Media)MsmData).TableName;
                     mUID = ((DataSource.DataTypes.m_Media)MsmData).ItemMUID;
