@@ -286,8 +286,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
         public void SetPosition(string muid, Point2D p)
         {
 
-            // For point tables the given point is stored as-is through SetGeometry, with no
-            // coordinate conversion. For lines and polygons the point is converted first.
+            // For point tables SetGeometry converts the given point from the user's unit. For
+            // lines and polygons the point is converted here.
             if (string.IsNullOrEmpty(muid) || p == null)
                 return;
             if (typeof(T2) == typeof(GeometryPoint))
@@ -296,14 +296,14 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 return;
             }
             // if not geomPoint
-            p.X = GeoAPIHelper.ConvertGeoCoordicateToSIUnit(p.X);
-            p.Y = GeoAPIHelper.ConvertGeoCoordicateToSIUnit(p.Y);
+            double pX = GeoAPIHelper.ConvertGeoCoordicateToSIUnit(p.X);
+            double pY = GeoAPIHelper.ConvertGeoCoordicateToSIUnit(p.Y);
             // get current centroid
             byte[] wkb = _dataTables.DataSourceBase.GetGeometry(_tableName, muid);
             if (wkb == null)
                 return;
             // The centroid and the translation are computed in stored coordinates, since p was
-            // converted to SI just above.
+            // converted to SI just above, into locals so that the caller's point is left as it is.
             var geometry = _wkbReader.Read(wkb);
             if (geometry == null || geometry.Centroid == null)
                 return;
@@ -311,8 +311,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
 
             // The shape is moved rigidly so its centroid lands on p. For example, a centroid at
             // (10,4) and p at (13,2) shift every vertex by (+3,−2).
-            double transDx = p.X - centroid.X;
-            double transDy = p.Y - centroid.Y;
+            double transDx = pX - centroid.X;
+            double transDy = pY - centroid.Y;
 
             IGeometry newGeom = null;
             if (typeof(T2) == typeof(GeometryLine))
@@ -361,8 +361,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 return;
             }
             // if not geomPoint
-            p.X = GeoAPIHelper.ConvertGeoCoordicateToSIUnit(p.X);
-            p.Y = GeoAPIHelper.ConvertGeoCoordicateToSIUnit(p.Y);
+            double pX = GeoAPIHelper.ConvertGeoCoordicateToSIUnit(p.X);
+            double pY = GeoAPIHelper.ConvertGeoCoordicateToSIUnit(p.Y);
             // get current centroid
             byte[] wkb = _dataTables.DataSourceBase.GetGeometry(_tableName, muid);
             if (wkb == null)
@@ -375,8 +375,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
                 throw new InvalidOperationException("The geometry intending to set centroid is invalid.");
 
             // get translation
-            double transDx = p.X - centroid.X;
-            double transDy = p.Y - centroid.Y;
+            double transDx = pX - centroid.X;
+            double transDy = pY - centroid.Y;
 
             IGeometry newGeom = null;
             if (typeof(T2) == typeof(GeometryLine))

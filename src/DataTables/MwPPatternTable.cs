@@ -36,6 +36,7 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             _columns.Add(new ColumnDefinition("FriF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
             _columns.Add(new ColumnDefinition("SatF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
             _columns.Add(new ColumnDefinition("SunF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
+            _columns.Add(new ColumnDefinition("JanF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
             _columns.Add(new ColumnDefinition("FebF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
             _columns.Add(new ColumnDefinition("MarF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
             _columns.Add(new ColumnDefinition("AprF", Properties.Resources.DataTable_Description, Properties.Resources.DataTable_Description, DbType.Double, isReadOnly: true));
@@ -157,8 +158,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             _currentRow.Data[index] = msmPPattern.TueF.ToString();
             index = _columns.GetIndex("TypeNo");
             _currentRow.Data[index] = msmPPattern.TypeNo.ToString();
-            index = _columns.GetIndex("UseAbsDateTime");
-            _currentRow.Data[index] = msmPPattern.UseAbsDateTime.ToString();
+            index = _columns.GetIndex("StartTime");
+            _currentRow.Data[index] = msmPPattern.StartTime.ToString();
             index = _columns.GetIndex("WedF");
             _currentRow.Data[index] = msmPPattern.WedF.ToString();
 

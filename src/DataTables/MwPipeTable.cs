@@ -193,9 +193,9 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             _currentRow.Data[Columns.GetIndex("UserLno")] = Convert.ToString(row.UserLno);
             _currentRow.Data[Columns.GetIndex("Wall_Coeff")] = Convert.ToString(row.Wall_Coeff);
 
-            // Inner diameter is shown as Diameter minus Thickness, e.g. 0.2 and 0.01 give 0.19,
-            // converted with 3 decimals.
-            _currentRow.Data[Columns.GetIndex("Inner_Diameter")] = ((ColumnDefinition)Columns["Inner_Diameter"]).GetValueInUserUnitAsString(row.Diameter - row.Thickness, 3);
+            // Inner diameter is shown as Diameter minus the wall on both sides, e.g. 0.2 and 0.01
+            // give 0.18, converted with 3 decimals.
+            _currentRow.Data[Columns.GetIndex("Inner_Diameter")] = ((ColumnDefinition)Columns["Inner_Diameter"]).GetValueInUserUnitAsString(row.Diameter - 2 * row.Thickness, 3);
             // Shape length comes from the line vertices, not from L, so the two can differ.
             _currentRow.Data[Columns.GetIndex("Shape_Length")] = ((ColumnDefinition)Columns["Shape_Length"]).GetValueInUserUnitAsString(GetShapeLength(row), 3);
             // Values of user defined columns, beyond the fixed ones, are filled in after the fixed
