@@ -302,8 +302,8 @@ namespace LANNOLOR.Amelia.DataModule.Services.DataTables
             byte[] wkb = _dataTables.DataSourceBase.GetGeometry(_tableName, muid);
             if (wkb == null)
                 return;
-            // The centroid and the translation are computed in stored coordinates, since p was
-            // converted to SI just above, into locals so that the caller's point is left as it is.
+            // The centroid and the translation are computed in stored coordinates, since pX and pY
+            // hold p converted to SI; p itself, the caller's point, is left as it is.
             var geometry = _wkbReader.Read(wkb);
             if (geometry == null || geometry.Centroid == null)
                 return;
